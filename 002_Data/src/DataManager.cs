@@ -680,7 +680,7 @@ namespace Data
         {
             List<Kernel.Task> List = new List<Kernel.Task>();
             String SQL = "SELECT * FROM Task WHERE EndTime<=" + DateTime.Now.Ticks +
-                " AND Status<>" + (int)Project.ProjectStatus.EPS_DONE +
+                " AND Status<>" + (int)Project.ProjectStatus.Finished +
                 " ORDER BY StartTime";
             SQLiteDataReader Results = _SQLite.ExecuteSQLSelect(SQL);
             if (Results.HasRows)
@@ -1190,8 +1190,19 @@ namespace Data
         #endregion
 
         #region Build Values
+        /// <summary>
+        /// Builds the reserved task-type list: one item per task kind, its id the kind's value.
+        /// </summary>
         private void BuildDefaultList()
         {
+            Translation CurrentTranslation = new Translation();
+            DefinedList TaskTypeList = new DefinedList(CurrentTranslation.GetText(Translation.MiscTxt.TaskKindFull));
+            TaskTypeList.KindOfList = DefinedList.Kind.TaskType;
+            foreach (Kernel.Task.TaskKind Kind in Enum.GetValues(typeof(Kernel.Task.TaskKind)))
+            {
+                TaskTypeList.AddItem(CurrentTranslation.GetText(Kind), (long)Kind);
+            }
+            AddOrUpdateDefinedList(ref TaskTypeList, true);
         }
         /// <summary>
         /// An existing GUID is kept, so a purge does not change the identity of the base. Colours,
@@ -1690,6 +1701,11 @@ namespace Data
             String SQL = "";
             string[] Search = null;
             BuildSearchQuery(iText, false, "CardId", LinkKeyCard, "Description", "", ref SQL, ref Search);
+            // An empty query string is never run. oResults stays cleared.
+            if (Search.Length == 0)
+            {
+                return;
+            }
             SQLiteDataReader reader = _SQLite.ExecuteSQLSelect(SQL);
             if (reader.HasRows)
             {
@@ -1770,6 +1786,11 @@ namespace Data
             String SQL = "";
             string[] Search = null;
             BuildSearchQuery(iText, false, "NoteId", LinkKeyNote, "Title", "Description", ref SQL, ref Search);
+            // An empty query string is never run. oResults stays cleared.
+            if (Search.Length == 0)
+            {
+                return;
+            }
             SQLiteDataReader reader = _SQLite.ExecuteSQLSelect(SQL);
             if (reader.HasRows)
             {
@@ -1805,6 +1826,11 @@ namespace Data
             String SQL = "";
             string[] Search = null;
             BuildSearchQuery(iText, false, "ProjectId", LinkKeyProject, "Title", "Description", ref SQL, ref Search);
+            // An empty query string is never run. oResults stays cleared.
+            if (Search.Length == 0)
+            {
+                return;
+            }
             SQLiteDataReader reader = _SQLite.ExecuteSQLSelect(SQL);
             if (reader.HasRows)
             {
@@ -1840,6 +1866,11 @@ namespace Data
             String SQL = "";
             string[] Search = null;
             BuildSearchQuery(iText, false, "TaskId", LinkKeyTask, "Title", "Description", ref SQL, ref Search);
+            // An empty query string is never run. oResults stays cleared.
+            if (Search.Length == 0)
+            {
+                return;
+            }
             SQLiteDataReader reader = _SQLite.ExecuteSQLSelect(SQL);
             if (reader.HasRows)
             {
@@ -2037,7 +2068,7 @@ namespace Data
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootNote);
                 RootAlert = BuildAlertDemo("Alerte sur Fenvavo", 4, 10);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootAlert);
-                RootTask = BuildTaskDemo("Rendez-vous avec Fenvavo", 1, 9, 11, Kernel.Task.TaskKind.ETK_RDV);
+                RootTask = BuildTaskDemo("Rendez-vous avec Fenvavo", 1, 9, 11, Kernel.Task.TaskKind.Rdv);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootTask);
 
                 Fiche = new Kernel.Card(CardModel);
@@ -2068,7 +2099,7 @@ namespace Data
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootNote);
                 RootAlert = BuildAlertDemo("Alerte sur WebExemple", 6, 10);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootAlert);
-                RootTask = BuildTaskDemo("Réunion avec WebExemple", 2, 10, 13, Kernel.Task.TaskKind.ETK_MEETING);
+                RootTask = BuildTaskDemo("Réunion avec WebExemple", 2, 10, 13, Kernel.Task.TaskKind.Meeting);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootTask);
             }
 
@@ -2108,7 +2139,7 @@ namespace Data
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootNote);
                 RootAlert = BuildAlertDemo("Alerte sur Paul", 10, 15);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootAlert);
-                RootTask = BuildTaskDemo("Rendez-vous avec Paul", 2, 14, 17, Kernel.Task.TaskKind.ETK_RDV);
+                RootTask = BuildTaskDemo("Rendez-vous avec Paul", 2, 14, 17, Kernel.Task.TaskKind.Rdv);
                 AddLink(LinkKeyCard, Fiche.GetId(), ref RootTask);
             }
         }
@@ -2160,7 +2191,7 @@ namespace Data
             AddLink(LinkKeyProject, RootProject.GetId(), ref RootAlert);
             Note RootNote = BuildNoteDemo("Note sur un projet");
             AddLink(LinkKeyProject, RootProject.GetId(), ref RootNote);
-            Kernel.Task RootTask = BuildTaskDemo("Réunion pour un projet", 3, 8, 12, Kernel.Task.TaskKind.ETK_MEETING);
+            Kernel.Task RootTask = BuildTaskDemo("Réunion pour un projet", 3, 8, 12, Kernel.Task.TaskKind.Meeting);
             AddLink(LinkKeyProject, RootProject.GetId(), ref RootTask);
         }
         #endregion
@@ -2185,8 +2216,8 @@ namespace Data
         }
         private void BuildTaskDemo()
         {
-            BuildTaskDemo("Un rendez-vous", 0, 10, 12, Kernel.Task.TaskKind.ETK_RDV);
-            BuildTaskDemo("Une réunion", 0, 14, 16, Kernel.Task.TaskKind.ETK_MEETING);
+            BuildTaskDemo("Un rendez-vous", 0, 10, 12, Kernel.Task.TaskKind.Rdv);
+            BuildTaskDemo("Une réunion", 0, 14, 16, Kernel.Task.TaskKind.Meeting);
         }
         #endregion
         #region List
@@ -2284,7 +2315,7 @@ namespace Data
             {
                 SQL = "DELETE FROM ListItem WHERE ListId=" + Id + " AND ItemId=" + ItemsKeys[a] + " ;";
                 _SQLite.ExecuteSQLNoResult(SQL);
-                SQL = "SELECT ModelId, ItemId FROM CardModelItem WHERE Kind='" + (long)CardModelItem.Kind.CMK_LIST +
+                SQL = "SELECT ModelId, ItemId FROM CardModelItem WHERE Kind='" + (long)CardModelItem.Kind.DefinedList +
                     "' AND KindExtId='" + Id + "'";
 
                 // Mise a jour des fiches associees
@@ -2380,7 +2411,7 @@ namespace Data
             SQL = "DELETE FROM ListItem WHERE ListId=" + iListId + ";";
             _SQLite.ExecuteSQLNoResult(SQL);
 
-            SQL = "SELECT ModelId, ItemId FROM CardModelItem WHERE Kind='" + (long)CardModelItem.Kind.CMK_LIST +
+            SQL = "SELECT ModelId, ItemId FROM CardModelItem WHERE Kind='" + (long)CardModelItem.Kind.DefinedList +
                         "' AND KindExtId='" + iListId + "'";
 
             // Mise a jour des fiches associees
@@ -2429,7 +2460,7 @@ namespace Data
         public DefinedList GetDefinedList(DefinedList.Kind iKind)
         {
             DefinedList CurrentDefinedList = null;
-            if (iKind != DefinedList.Kind.EDL_UNDEFINED)
+            if (iKind != DefinedList.Kind.Undefined)
             {
                 String SQL = "SELECT * FROM List WHERE Kind=" + (long)iKind;
                 SQLiteDataReader Results = _SQLite.ExecuteSQLSelect(SQL);

@@ -988,8 +988,8 @@ namespace Data
 					ImportXmlParams( ref lNode );
 				}
 			}
-			// This is only reached on success. If an exception escapes, StopImportMode and Close
-			// are skipped, and the caller's rollback runs instead.
+			// This is only reached on success. If an exception escapes, Close is skipped, and the
+			// caller stops import mode and rolls back instead.
 			m_DataManager.StopImportMode();
 			lXRdr.Close();
 		}
@@ -1043,7 +1043,7 @@ namespace Data
 			{
 				// Without a header the columns are labelled with the translated text plus their
 				// index. For example, with three columns the labels end in " 0", " 1" and " 2".
-				string			lNoEntitle = m_Translation.GetText( Translation.ColumnTxt.TxtNoEntitle );
+				string			lNoEntitle = m_Translation.GetText( Translation.ColumnTxt.Column );
 				foreach( string lCol in lCols )
 				{
 					if( lColPosition == 0 )
@@ -1095,6 +1095,7 @@ namespace Data
 			}
 			catch( Exception e )
 			{
+				m_DataManager.StopImportMode();
 				m_DataManager.RollbackTransaction();
 				throw e;
 			}
@@ -1129,6 +1130,7 @@ namespace Data
 			}
 			catch( Exception e )
 			{
+				m_DataManager.StopImportMode();
 				m_DataManager.RollbackTransaction();
 				throw e;
 			}

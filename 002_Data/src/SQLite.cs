@@ -13,6 +13,7 @@ namespace Data
 	{
 		private string						_Filename;						//SQLite data filename path
 		private SQLiteConnection	_Connection;					//DB connection
+		private SQLiteTransaction	_Transaction;					//current transaction
 
 		/// <summary>
 		/// Constructeur
@@ -35,18 +36,13 @@ namespace Data
 				throw new Exception("Database connection error");
 		}
 
-		~SQLite()
-		{
-			// The finalizer closes the connection only if one was assigned and is still open.
-			if (_Connection != null && _Connection.State == ConnectionState.Open)
-				_Connection.Close();
-		}
-
 		/// <summary>
 		/// Validation des modifications
 		/// </summary>
 		public void CommitTransaction()
 		{
+			_Transaction.Commit();
+			_Transaction = null;
 		}
 
 		/// <summary>
@@ -54,6 +50,7 @@ namespace Data
 		/// </summary>
 		public void StartTransaction()
 		{
+			_Transaction = _Connection.BeginTransaction();
 		}
 
 		/// <summary>
@@ -61,6 +58,8 @@ namespace Data
 		/// </summary>
 		public void RollbackTransaction()
 		{
+			_Transaction.Rollback();
+			_Transaction = null;
 		}
 
 		/// <summary>

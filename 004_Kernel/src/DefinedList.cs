@@ -9,6 +9,7 @@ namespace Kernel
     {
         public enum Kind
         {
+            Undefined = -1,
             User = 0,
             TaskType = 1
         };

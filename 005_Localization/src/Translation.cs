@@ -726,16 +726,16 @@ namespace Localization
 
 			switch(iPriority)
 			{
-				case Kernel.Action.ActionPriority.eLow: 
+				case Kernel.Action.ActionPriority.Low: 
 					lEnum = EnumTxt.PriorityLow;
 						break;
-				case Kernel.Action.ActionPriority.eMedium: 
+				case Kernel.Action.ActionPriority.Medium: 
 					lEnum = EnumTxt.PriorityMedium;
 						break;
-				case Kernel.Action.ActionPriority.eHigh: 
+				case Kernel.Action.ActionPriority.High: 
 					lEnum = EnumTxt.PriorityHigh;
 						break;
-				case Kernel.Action.ActionPriority.eVeryHigh: 
+				case Kernel.Action.ActionPriority.VeryHigh: 
 					lEnum = EnumTxt.PriorityVeryHigh;
 						break;
 				default: 
@@ -757,19 +757,19 @@ namespace Localization
 
 			switch(iStatus)
 			{
-				case Kernel.Project.ProjectStatus.eNotConfirmed: 
+				case Kernel.Project.ProjectStatus.NotConfirmed: 
 					lEnum = EnumTxt.ActionStatusNotConfirmed;
 						break;
-				case Kernel.Project.ProjectStatus.eConfirmed: 
+				case Kernel.Project.ProjectStatus.Confirmed: 
 					lEnum = EnumTxt.ActionStatusConfirmed;
 						break;
-				case Kernel.Project.ProjectStatus.ePostponed: 
+				case Kernel.Project.ProjectStatus.Postponed: 
 					lEnum = EnumTxt.ActionStatusPostponed;
 						break;
-				case Kernel.Project.ProjectStatus.eStarted: 
+				case Kernel.Project.ProjectStatus.Started: 
 					lEnum = EnumTxt.ActionStatusStarted;
 						break;
-				case Kernel.Project.ProjectStatus.eFinished: 
+				case Kernel.Project.ProjectStatus.Finished: 
 					lEnum = EnumTxt.ActionStatusFinished;
 						break;
 				default: 
@@ -793,9 +793,8 @@ namespace Localization
 				case Kernel.Task.TaskKind.Undefined: 
 					lEnum = EnumTxt.TaskKindUndefined;
 						break;
-				// Appointment maps to the key named Rdv; the names differ but the pairing is fixed
-				// here.
-				case Kernel.Task.TaskKind.Appointment: 
+				// Rdv maps to the key named TaskKindRdv.
+				case Kernel.Task.TaskKind.Rdv: 
 					lEnum = EnumTxt.TaskKindRdv;
 						break;
 				case Kernel.Task.TaskKind.Meeting: 
