@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Xml;
 
 // --------------------------------------------------------------------
@@ -22,7 +23,7 @@ namespace Network
             {
                 // Generate the URL.
                 // -----------------
-                string iURL = "http://www.vendor.example/soft_audience.php";
+                string iURL = ConfigurationManager.AppSettings["ServerURL"] + "/soft_audience.php";
                 iURL += "?Mail=" + Uri.EscapeDataString(iEmail.ToLower().Trim());
                 iURL += "&Version=" + "1.6".ToLower().Trim();
                 // bool.ToString yields "True" or "False".

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Xml;
 
 // --------------------------------------------------------------------
@@ -28,7 +29,7 @@ namespace Network
             {
                 // Read the update descriptor.
                 // ---------------------------
-                XmlTextReader iReader = new XmlTextReader("http://www.vendor.example/versions.xml");
+                XmlTextReader iReader = new XmlTextReader(ConfigurationManager.AppSettings["ServerURL"] + "/versions.xml");
                 // With no resolver, external DTDs or entities referenced by the descriptor are not
                 // fetched.
                 iReader.XmlResolver = null;
