@@ -27,7 +27,7 @@ def main():
                 with open(args.versions, 'rb') as f:
                     self.answer(f.read())
             elif url.path == '/soft_audience.php':
-                report = {name: values[-1] for name, values in parse_qs(url.query).items()}
+                report = {name: values[-1] for name, values in parse_qs(url.query, keep_blank_values=True).items()}
                 line = json.dumps(report)
                 print(line, flush=True)
                 if args.log:

@@ -22,8 +22,8 @@ namespace Controls
         }
         protected override void Translate()
         {
-            this.Text = m_Translation.GetText(Localization.Translation.FormTxt.AddCard);
-            ModelLabel.Text = m_Translation.GetText(Localization.Translation.KernelTxt.Model);
+            this.Text = m_Translation.GetText(Localization.Translation.MenuTxt.AddCard);
+            ModelLabel.Text = m_Translation.GetText(Localization.Translation.KernelTxt.CardModel);
             CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Close);
             SaveButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Save);
         }

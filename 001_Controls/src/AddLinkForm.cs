@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Kernel;
-using CommonUI;
 
 namespace Controls
 {
@@ -30,13 +29,13 @@ namespace Controls
 
         protected override void Translate()
         {
-            this.Text = m_Translation.GetText(Localization.Translation.FormTxt.e_LinkForm);
+            this.Text = m_Translation.GetText(Localization.Translation.FormTxt.AddLink);
 
-            cardsTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.e_Cards);
-            projectsTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.e_Projects);
+            cardsTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.Cards);
+            projectsTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.Projects);
 
-            SaveButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.e_Ok);
-            CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.e_Cancel);
+            SaveButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Ok);
+            CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Cancel);
         }
 
         protected override void Initialize()
@@ -99,11 +98,11 @@ namespace Controls
 
             // The Opened and Closed group nodes have no Tag, so selecting one leaves the previous
             // choice and the Save button unchanged.
-            TreeNode l_NodeA = projectsTreeView.Nodes.Add(m_Translation.GetText(Localization.Translation.MiscTxt.e_Opened));
+            TreeNode l_NodeA = projectsTreeView.Nodes.Add(m_Translation.GetText(Localization.Translation.MiscTxt.ProjectsCurrent));
             l_NodeA.ImageIndex = 0;
             l_NodeA.SelectedImageIndex = l_NodeA.ImageIndex;
 
-            TreeNode l_NodeC = projectsTreeView.Nodes.Add(m_Translation.GetText(Localization.Translation.MiscTxt.e_Closed));
+            TreeNode l_NodeC = projectsTreeView.Nodes.Add(m_Translation.GetText(Localization.Translation.MiscTxt.ProjectsPast));
             l_NodeC.ImageIndex = 0;
             l_NodeC.SelectedImageIndex = l_NodeC.ImageIndex;
 
@@ -113,10 +112,10 @@ namespace Controls
             foreach (Project l_project in l_Projects)
             {
                 TreeNode l_TreeNodeChild = null;
-                // Every status other than e_Closed goes under Opened.
+                // Every status other than Finished goes under Opened.
                 switch (l_project.Status)
                 { 
-                    case Project.ProjectStatus.e_Closed :
+                    case Project.ProjectStatus.Finished :
                         l_TreeNodeChild = l_NodeC.Nodes.Add(l_project.Title);
                         break;
 

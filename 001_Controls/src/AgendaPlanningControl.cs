@@ -205,10 +205,10 @@ namespace Controls
                 String bgCol = "";
                 switch( iTask.Kind )
                 {
-                    case Task.TaskKind.Undefinied:
+                    case Task.TaskKind.Undefined:
                         m_DataManager.GetParamValue("TaskColorUndefined", ref bgCol);
                         break;
-                    case Task.TaskKind.Rendezvous:
+                    case Task.TaskKind.Rdv:
                         m_DataManager.GetParamValue("TaskColorRdv", ref bgCol);
                         break;
                     case Task.TaskKind.Meeting:

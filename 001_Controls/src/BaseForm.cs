@@ -178,6 +178,34 @@ namespace Controls
       }
     }
 
+    /// <summary>
+    /// Once the list changed, makes its cards and projects the only ones linked to the item, each
+    /// link stored from the card or project to the item, as EditTaskForm stores a task's.
+    /// </summary>
+    protected void SaveLinks(string iKind, long iId, ListView iListView)
+    {
+      if (this.m_LinksHasChanged)
+      {
+        this.m_DataManager.RemoveLinks(iKind, iId);
+        foreach (ListViewItem lItem in iListView.Items)
+        {
+          object lObject = lItem.Tag;
+          if (lObject != null)
+          {
+            string lKind = lObject.GetType().Name;
+            if (lKind.Equals("Card") || lKind.Equals("Project"))
+            {
+              long lId = ((Base)lObject).GetId();
+              if (!this.m_DataManager.ExistsLink(lKind, lId, iKind, iId))
+              {
+                this.m_DataManager.AddLink(lKind, lId, iKind, iId, -1);
+              }
+            }
+          }
+        }
+      }
+    }
+
     protected void ListViewDoubleClick(ListView iListView)
     {
       // Acts only when exactly one row is selected. Rows with a null Tag or another type are

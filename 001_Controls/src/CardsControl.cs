@@ -33,8 +33,8 @@ namespace Controls
 			addTaskToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.AddTask );
 			removeCardToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.RemoveCard );
 			removeCard1ToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.RemoveCard );
-			editCardModelToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.EditCardModel );
-			editCardModel1ToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.EditCardModel );
+			editCardModelToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.CardModelEdition );
+			editCardModel1ToolStripMenuItem.Text = m_Translation.GetText( Translation.MenuTxt.CardModelEdition );
 		}
 
 		/// <summary>
@@ -501,14 +501,14 @@ namespace Controls
 						removeItemToolStripMenuItem.Visible = true;
 						removeItemSeparatorToolStripMenuItem.Visible = true;
 						// A project is unlinked from the card instead of removed, so the item
-						// reads DisLink.
+						// reads DeleteLink.
 						if( !l_Type.Name.Equals("Project") )
 						{
-							removeItemToolStripMenuItem.Text = m_Translation.GetText( Translation.ButtonTxt.Remove ) + " '" + l_TreeNode.Text + "'";
+							removeItemToolStripMenuItem.Text = m_Translation.GetText( Translation.ButtonTxt.Delete ) + " '" + l_TreeNode.Text + "'";
 						}
 						else
 						{
-							removeItemToolStripMenuItem.Text = m_Translation.GetText( Translation.ButtonTxt.DisLink ) + " '" + l_TreeNode.Text + "'";
+							removeItemToolStripMenuItem.Text = m_Translation.GetText( Translation.ButtonTxt.DeleteLink ) + " '" + l_TreeNode.Text + "'";
 						}
 					}
 				}

@@ -1,6 +1,4 @@
 using System;
-using SourceGrid;
-using SourceGrid.Cells.Editors;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing.Printing;
@@ -92,7 +90,7 @@ namespace Controls
 			{
 				// Starting the handler fails when no mail program is registered. In that case the
 				// address is shown in a message box so the user can copy it by hand.
-				System.Windows.Forms.MessageBox.Show("contact@fenvavo.com", m_Translation.GetText(Translation.MenuTxt.txtCopyHelp), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				System.Windows.Forms.MessageBox.Show(iMail, m_Translation.GetText(Translation.MenuTxt.Contact), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 
@@ -106,7 +104,7 @@ namespace Controls
 			string lGUID = "";
 			// lGUID stays empty if the "GUID" parameter is not stored.
 			m_DataManager.GetParamValue("GUID", ref lGUID);
-			string lUrl = Tools.GetFenvavoUrl(lGUID);
+			string lUrl = Tools.GetScheduliaUrl(lGUID);
 			OpenUrl(lUrl);
 		}
 
@@ -122,9 +120,9 @@ namespace Controls
 			{
 				try
 				{
-					m_IEManager.Import(iFilename,  IEManager.Format.Text, lForm.m_ModelName, lForm.m_Separator, lForm.m_WithQuote, lForm.m_WhithHeader, false);
-					string lTitle = m_Translation.GetText(Translation.FormTxt.txtSupCard);
-					string lInfo =m_Translation.GetText(Translation.MessageTxt.txtImportOk);
+					m_IEManager.Import(iFilename,  IEManager.Format.Csv, lForm.m_ModelName, lForm.m_Separator, lForm.m_WithQuote, lForm.m_WhithHeader, false);
+					string lTitle = m_Translation.GetText(Translation.FormTxt.Information);
+					string lInfo =m_Translation.GetText(Translation.MessageTxt.ImportOk);
 					MessageBox.Show(lInfo, lTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				catch (Exception lException)
@@ -149,17 +147,17 @@ namespace Controls
 			if(lAddCard.DialogResult == DialogResult.OK)
 			{
 				CardModel lCardModel = lAddCard.GetCardModel();
-				m_IEManager.Export(iFilename, IEManager.Format.Text, lCardModel);
-				string lTitle = m_Translation.GetText(Translation.FormTxt.txtSupCard);
-				string lInfo = m_Translation.GetText(Translation.MessageTxt.txtExportOk);
+				m_IEManager.Export(iFilename, IEManager.Format.Csv, lCardModel);
+				string lTitle = m_Translation.GetText(Translation.FormTxt.Information);
+				string lInfo = m_Translation.GetText(Translation.MessageTxt.ExportOk);
 				MessageBox.Show(lInfo, lTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}		
 		}
 
 		public static void ResetBase()
 		{
-			string lTitle = m_Translation.GetText(Translation.FormTxt.txtQuestion);
-			string lMessage = m_Translation.GetText(Translation.MessageTxt.txtResetDatabase);
+			string lTitle = m_Translation.GetText(Translation.FormTxt.Confirmation);
+			string lMessage = m_Translation.GetText(Translation.MessageTxt.ResetBaseConfirmation);
 			if(MessageBox.Show(lMessage, lTitle, MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				// Every view is refreshed after the reset so none keeps showing removed data.
@@ -173,7 +171,11 @@ namespace Controls
 		{
 			ParamsForm lParamsForm = new ParamsForm();
 			lParamsForm.SetKernel(ref m_DataManager, ref m_Translation);
-			lParamsForm.ShowDialog();
+			// The views read the hours and colours when they refresh.
+			if(lParamsForm.ShowDialog() == DialogResult.OK)
+			{
+				RefreshAll();
+			}
 		}
 
 		public static string GetTitle(DateTime iDateTime, string iTitle, bool iHour)
@@ -286,8 +288,8 @@ namespace Controls
 			// A null card returns Closed without asking anything.
 			if(iCard!=null)
 			{
-				string lTitle = m_Translation.GetText(Translation.FormTxt.txtQuestion);
-				string lMessage = m_Translation.GetText(Translation.MessageTxt.txtRemoveCard);
+				string lTitle = m_Translation.GetText(Translation.FormTxt.Confirmation);
+				string lMessage = m_Translation.GetText(Translation.MessageTxt.DeleteCardConfirmation);
 				if(MessageBox.Show(lMessage, lTitle, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					// The card is removed by id only after the user confirms.
@@ -303,8 +305,8 @@ namespace Controls
 			UserAction lAction = UserAction.Closed;
 			if(iProject!=null)
 			{
-				string lTitle = m_Translation.GetText(Translation.FormTxt.txtQuestion);
-				string lMessage = m_Translation.GetText(Translation.MessageTxt.txtRemoveProject);
+				string lTitle = m_Translation.GetText(Translation.FormTxt.Confirmation);
+				string lMessage = m_Translation.GetText(Translation.MessageTxt.DeleteProjectConfirmation);
 				if(MessageBox.Show(lMessage, lTitle, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					m_DataManager.RemoveProject(iProject.GetId());

@@ -31,7 +31,7 @@ namespace Controls
             this.ProjectsRadioButton.Text = this.m_Translation.GetText(Translation.KernelTxt.Project);
             this.TasksRadioButton.Text = this.m_Translation.GetText(Translation.KernelTxt.Task);
 
-            this.DataLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.Data) + " :";
+            this.DataLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.DataKind) + " :";
 
             this.AlertsRadioButton.Left = this.DataLabel.Right + 6;
             this.CardsRadioButton.Left = this.AlertsRadioButton.Right + 6;
@@ -69,8 +69,8 @@ namespace Controls
             this.m_DataGridView.Columns.Add("Date", this.m_Translation.GetText(Translation.MiscTxt.Date));
             this.m_DataGridView.Columns.Add("Title", this.m_Translation.GetText(Translation.MiscTxt.Title));
             this.m_DataGridView.Columns.Add("Description", this.m_Translation.GetText(Translation.MiscTxt.Description));
-            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.Creation));
-            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.Update));
+            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.CreationDate));
+            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.UpdateDate));
 
             foreach (Alert lAlert in this.m_DataManager.GetAllAlerts())
             {
@@ -121,10 +121,10 @@ namespace Controls
             this.m_DataGridView.RowCount = 0;
 
             this.m_DataGridView.Columns.Add("Title", this.m_Translation.GetText(Translation.MiscTxt.Title));
-            this.m_DataGridView.Columns.Add("Model", this.m_Translation.GetText(Translation.KernelTxt.Model));
+            this.m_DataGridView.Columns.Add("Model", this.m_Translation.GetText(Translation.KernelTxt.CardModel));
            this.m_DataGridView.Columns.Add("Description", this.m_Translation.GetText(Translation.MiscTxt.Description));
-            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.Creation));
-            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.Update));
+            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.CreationDate));
+            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.UpdateDate));
 
             foreach (Card lCard in this.m_DataManager.GetAllCards())
             {
@@ -162,8 +162,8 @@ namespace Controls
 
             this.m_DataGridView.Columns.Add("Title", this.m_Translation.GetText(Translation.MiscTxt.Title));
             this.m_DataGridView.Columns.Add("Description", this.m_Translation.GetText(Translation.MiscTxt.Description));
-            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.Creation));
-            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.Update));
+            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.CreationDate));
+            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.UpdateDate));
 
             foreach (Note lNote in this.m_DataManager.GetAllNotes())
             {
@@ -200,8 +200,8 @@ namespace Controls
             this.m_DataGridView.Columns.Add("Priority", this.m_Translation.GetText(Translation.MiscTxt.Priority));
             this.m_DataGridView.Columns.Add("Title", this.m_Translation.GetText(Translation.MiscTxt.Title));
             this.m_DataGridView.Columns.Add("Description", this.m_Translation.GetText(Translation.MiscTxt.Description));
-            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.Creation));
-            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.Update));
+            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.CreationDate));
+            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.UpdateDate));
 
             foreach (Project lProject in this.m_DataManager.GetAllProjects())
             {
@@ -247,11 +247,11 @@ namespace Controls
             this.m_DataGridView.Columns.Add("Start", this.m_Translation.GetText(Translation.MiscTxt.Start));
             this.m_DataGridView.Columns.Add("Priority", this.m_Translation.GetText(Translation.MiscTxt.Priority));
             this.m_DataGridView.Columns.Add("Status", this.m_Translation.GetText(Translation.MiscTxt.Status));
-            this.m_DataGridView.Columns.Add("Kind", this.m_Translation.GetText(Translation.MiscTxt.Kind));
+            this.m_DataGridView.Columns.Add("Kind", this.m_Translation.GetText(Translation.MiscTxt.TaskKind));
             this.m_DataGridView.Columns.Add("Title", this.m_Translation.GetText(Translation.MiscTxt.Title));
             this.m_DataGridView.Columns.Add("Description", this.m_Translation.GetText(Translation.MiscTxt.Description));
-            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.Creation));
-            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.Update));
+            this.m_DataGridView.Columns.Add("Creation", this.m_Translation.GetText(Translation.ColumnTxt.CreationDate));
+            this.m_DataGridView.Columns.Add("Update", this.m_Translation.GetText(Translation.ColumnTxt.UpdateDate));
 
             foreach (Task lTask in this.m_DataManager.GetAllTasks())
             {

@@ -27,8 +27,8 @@ namespace Controls
     #region Initialisation
     public override void Translate()
     {
-      this.cardDataGridView.Columns[0].HeaderText = this.m_Translation.GetText(Translation.ColumnTxt.eItem);
-      this.cardDataGridView.Columns[1].HeaderText = this.m_Translation.GetText(Translation.ColumnTxt.eValue);
+      this.cardDataGridView.Columns[0].HeaderText = this.m_Translation.GetText(Translation.ColumnTxt.Item);
+      this.cardDataGridView.Columns[1].HeaderText = this.m_Translation.GetText(Translation.ColumnTxt.Value);
     }
     #endregion
 

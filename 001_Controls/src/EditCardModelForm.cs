@@ -290,27 +290,27 @@ namespace Controls
 
         protected override void Translate()
         {
-            Text = m_Translation.GetText(Translation.FormTxt.EditModelForm);
-            ModelGroupBox.Text = m_Translation.GetText(Translation.KernelTxt.Model);
+            Text = m_Translation.GetText(Translation.FormTxt.EditCardModel);
+            ModelGroupBox.Text = m_Translation.GetText(Translation.KernelTxt.CardModel);
             int ComboBoxRight = ModelComboBox.Right;
             // Read the right edge and the gap before the text changes, because the AutoSize label
             // resizes when its text is set. With the designer values the gap is 64 - 6 - 36 = 22
             // and the right edge is 402; a label 50 wide moves the combo to 78 and makes it 324
             // wide.
             int LabelOriginalX = ModelComboBox.Left - ModelLabel.Left - ModelLabel.Width;
-            ModelLabel.Text = m_Translation.GetText(Translation.KernelTxt.Model);
+            ModelLabel.Text = m_Translation.GetText(Translation.KernelTxt.CardModel);
             ModelComboBox.Left = ModelLabel.Left + ModelLabel.Width + LabelOriginalX;
             ModelComboBox.Width = ComboBoxRight - ModelComboBox.Left;
             AddModelButton.Text = m_Translation.GetText(Translation.ButtonTxt.New);
             RenameButton.Text = m_Translation.GetText(Translation.ButtonTxt.Rename);
-            RemoveModelButton.Text = m_Translation.GetText(Translation.ButtonTxt.Remove);
-            ModelItemsGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.CardModelItem);
+            RemoveModelButton.Text = m_Translation.GetText(Translation.ButtonTxt.Delete);
+            ModelItemsGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.ModelDefinition);
             AddItemButton.Text = m_Translation.GetText(Translation.ButtonTxt.Add);
-            RemoveItemButton.Text = m_Translation.GetText(Translation.ButtonTxt.Remove);
+            RemoveItemButton.Text = m_Translation.GetText(Translation.ButtonTxt.Delete);
             UpButton.Text = m_Translation.GetText(Translation.ButtonTxt.Up);
             DownButton.Text = m_Translation.GetText(Translation.ButtonTxt.Down);
             InTitle.HeaderText = m_Translation.GetText(Translation.ColumnTxt.InTitle);
-            ItemName.HeaderText = m_Translation.GetText(Translation.ColumnTxt.ItemName);
+            ItemName.HeaderText = m_Translation.GetText(Translation.ColumnTxt.Item);
             CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.Cancel);
             SaveButton.Text = m_Translation.GetText(Translation.ButtonTxt.Ok);
         }
@@ -396,7 +396,7 @@ namespace Controls
             if (hasError)
             {
                 string title = m_Translation.GetText(Translation.FormTxt.Error);
-                string txt = m_Translation.GetText(Translation.MessageTxt.CanNotSaveParsingProblem);
+                string txt = m_Translation.GetText(Translation.MessageTxt.CardModelItemLabelError);
                 MessageBox.Show(txt, title, MessageBoxButtons.OK);
             }
             return hasError;
@@ -455,8 +455,8 @@ namespace Controls
             // If the grid has an error, nothing is stored, and the caller carries on.
             if ((m_CurrentModel != null) && (!GridHasError()) && (GridHasChanged()))
             {
-                string title = m_Translation.GetText(Translation.FormTxt.Saving);
-                string txt = m_Translation.GetText(Translation.MessageTxt.SaveCurrentCardModel) + " (" + m_CurrentModel.Name + ")";
+                string title = m_Translation.GetText(Translation.FormTxt.Confirmation);
+                string txt = m_Translation.GetText(Translation.MessageTxt.SaveModelConfirmation) + " (" + m_CurrentModel.Name + ")";
                 if (MessageBox.Show(this, txt, title, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     List<CardModelItem> items = new List<CardModelItem>();
@@ -537,7 +537,7 @@ namespace Controls
         {
             InputForm dlg = new InputForm();
             dlg.SetKernel(ref m_DataManager, ref m_Translation);
-            dlg.Text = m_Translation.GetText(Translation.FormTxt.InputModelName);
+            dlg.Text = m_Translation.GetText(Translation.FormTxt.CardModelName);
             dlg.ShowDialog();
             if (dlg.DialogResult == DialogResult.OK)
             {
@@ -571,7 +571,7 @@ namespace Controls
             {
                 InputForm dlg = new InputForm();
                 dlg.SetKernel(ref m_DataManager, ref m_Translation);
-                dlg.Text = m_Translation.GetText(Translation.FormTxt.InputModelName);
+                dlg.Text = m_Translation.GetText(Translation.FormTxt.CardModelName);
                 dlg.SetText(m_CurrentModel.Name);
                 dlg.ShowDialog();
                 if (dlg.DialogResult == DialogResult.OK)
@@ -592,8 +592,8 @@ namespace Controls
         {
             if (m_CurrentModel != null)
             {
-                string title = m_Translation.GetText(Translation.FormTxt.Saving);
-                string txt = m_Translation.GetText(Translation.MessageTxt.WantRemoveModel) + " (" + m_CurrentModel.Name + ")";
+                string title = m_Translation.GetText(Translation.FormTxt.Confirmation);
+                string txt = m_Translation.GetText(Translation.MessageTxt.DeleteModelConfirmation) + " (" + m_CurrentModel.Name + ")";
                 if (MessageBox.Show(txt, title, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     m_DataManager.RemoveCardModel(m_CurrentModel.GetId());

@@ -57,35 +57,35 @@ namespace Controls
 		protected override void Translate()
 		{
 			SetTitle(
-				m_Translation.GetText(Translation.FormTxt.FORM_PROJECT),
+				m_Translation.GetText(Translation.FormTxt.EditProject),
 				m_Project.CreationTime, m_Project.UpdateTime
 			);
-			settingsGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.SETTINGS);
-			descGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.DESCRIPTION);
-			priorityLabel.Text = m_Translation.GetText(Translation.MiscTxt.PRIORIY);
-			statusLabel.Text = m_Translation.GetText(Translation.MiscTxt.STATUS);
-			titleLabel.Text = m_Translation.GetText(Translation.MiscTxt.TITLE);
+			settingsGroupBox.Text = m_Translation.GetText(Translation.MenuTxt.Params);
+			descGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.Description);
+			priorityLabel.Text = m_Translation.GetText(Translation.MiscTxt.Priority);
+			statusLabel.Text = m_Translation.GetText(Translation.MiscTxt.Status);
+			titleLabel.Text = m_Translation.GetText(Translation.MiscTxt.Title);
 
 			// Item order must match the ActionPriority values, because Initialize and Save map
 			// SelectedIndex straight to and from the enum. Clearing first keeps a repeated
 			// Translate from adding duplicates.
 			priorityComboBox.Items.Clear();
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.IMMEDIATE));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.NORMAL));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.AVERAGE));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.FILLINBLANK));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityVeryHigh));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityHigh));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityMedium));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityLow));
 
 			statusComboBox.Items.Clear();
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ANALYSIS));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PLANNING));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.EXECUTION));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TERMINATED));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.REJECTED));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusNotConfirmed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusConfirmed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusPostponed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusStarted));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusFinished));
 
-			SaveButton.Text = m_Translation.GetText(Translation.ButtonTxt.SAVE);
-			RemoveButton.Text = m_Translation.GetText(Translation.ButtonTxt.REMOVE);
-			CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.CLOSE);
-			PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.PRINT);
+			SaveButton.Text = m_Translation.GetText(Translation.ButtonTxt.Save);
+			RemoveButton.Text = m_Translation.GetText(Translation.ButtonTxt.Delete);
+			CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.Close);
+			PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.Print);
 		}
 
 		protected override void Initialize()
@@ -102,7 +102,7 @@ namespace Controls
 			{
 				// If the user leaves this placeholder unchanged, Save stores it as the title,
 				// since it differs from the empty title.
-				titleTextBox.Text = m_Translation.GetText(Translation.KernelTxt.ANY_TITLE_PROJECT);
+				titleTextBox.Text = m_Translation.GetText(Translation.KernelTxt.NewProjectTitle);
 			}
 
 			// Save joins Lines with "\n", so "a\nb" shows as two lines and is saved back as

@@ -41,56 +41,56 @@ namespace Controls
 
 		protected override void Translate()
 		{
-			SetTitle(m_Translation.GetText(Translation.FormTxt.task), m_Task.CreationTime, m_Task.UpdateTime);
+			SetTitle(m_Translation.GetText(Translation.FormTxt.EditTask), m_Task.CreationTime, m_Task.UpdateTime);
 
 			// Groupbox labels
-			timeGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.tm);
-			settingsGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.properties);
-			linksGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.links);
-			descGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.desc);
-			PreviewGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.preview);
+			timeGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.Schedule);
+			settingsGroupBox.Text = m_Translation.GetText(Translation.MenuTxt.Params);
+			linksGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.Links);
+			descGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.Description);
+			PreviewGroupBox.Text = m_Translation.GetText(Translation.MiscTxt.PlanningPreview);
 
 			// Labels and buttons
-			addLinksbutton.Text = m_Translation.GetText(Translation.ButtonTxt.add);
-			removeLinksButton.Text = m_Translation.GetText(Translation.ButtonTxt.remove);
-			priorityLabel.Text = m_Translation.GetText(Translation.MiscTxt.priority);
-			statusLabel.Text = m_Translation.GetText(Translation.MiscTxt.status);
-			titleLabel.Text = m_Translation.GetText(Translation.MiscTxt.title);
-			typeLabel.Text = m_Translation.GetText(Translation.MiscTxt.type);
-			beginLabel.Text = m_Translation.GetText(Translation.MiscTxt.begin);
+			addLinksbutton.Text = m_Translation.GetText(Translation.ButtonTxt.Add);
+			removeLinksButton.Text = m_Translation.GetText(Translation.ButtonTxt.Delete);
+			priorityLabel.Text = m_Translation.GetText(Translation.MiscTxt.Priority);
+			statusLabel.Text = m_Translation.GetText(Translation.MiscTxt.Status);
+			titleLabel.Text = m_Translation.GetText(Translation.MiscTxt.Title);
+			typeLabel.Text = m_Translation.GetText(Translation.MiscTxt.TaskKindFull);
+			beginLabel.Text = m_Translation.GetText(Translation.MiscTxt.Start);
 			// Placed after the translated label widths are known: the picker fills the gap between
 			// the begin label and the begin hour combo, and the end label sits 6 px left of the
 			// end hour combo.
 			taskDateTimePicker.Left = beginLabel.Right + 6;
 			taskDateTimePicker.Width = beginHComboBox.Left - 12 - taskDateTimePicker.Left;
-			endLabel.Text = m_Translation.GetText(Translation.MiscTxt.end);
+			endLabel.Text = m_Translation.GetText(Translation.MiscTxt.End);
 			endLabel.Left = endHComboBox.Left - 6 - endLabel.Width;
 
 			// Combos
 			taskTypeComboBox.Items.Clear();
-			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.phone));
-			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.meeting));
-			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.mail));
-			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.note));
-			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.task));
+			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TaskKindUndefined));
+			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TaskKindRdv));
+			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TaskKindMeeting));
+			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TaskKindPhone));
+			taskTypeComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.TaskKindMail));
 
 			priorityComboBox.Items.Clear();
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ap_low));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ap_norm));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ap_high));
-			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ap_urg));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityVeryHigh));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityHigh));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityMedium));
+			priorityComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.PriorityLow));
 
 			statusComboBox.Items.Clear();
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.act));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.sus));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.com));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.clo));
-			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.dea));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusNotConfirmed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusConfirmed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusPostponed));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusStarted));
+			statusComboBox.Items.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusFinished));
 
-			SaveButton.Text = m_Translation.GetText(Translation.ButtonTxt.save);
-			RemoveButton.Text = m_Translation.GetText(Translation.ButtonTxt.remove);
-			CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.close);
-			PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.print);
+			SaveButton.Text = m_Translation.GetText(Translation.ButtonTxt.Save);
+			RemoveButton.Text = m_Translation.GetText(Translation.ButtonTxt.Delete);
+			CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.Close);
+			PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.Print);
 		}
 
 		protected override void Initialize()
@@ -183,7 +183,7 @@ namespace Controls
 			}
 			else
 			{
-				titleTextBox.Text = m_Translation.GetText(Translation.KernelTxt.ne_task);
+				titleTextBox.Text = m_Translation.GetText(Translation.KernelTxt.NewTaskTitle);
 			}
 
 			// Convert to string array
@@ -431,8 +431,8 @@ namespace Controls
 			// Check if the slot is already taken
 			if (m_DataManager.ExistsOthersTask(starttime, endtime, m_Task.GetId()))
 			{
-				string title2 = m_Translation.GetText(Translation.FormTxt.task);
-				string msg = m_Translation.GetText(Translation.MessageTxt.slottaken);
+				string title2 = m_Translation.GetText(Translation.FormTxt.EditTask);
+				string msg = m_Translation.GetText(Translation.MessageTxt.TaskExistsError);
 				if (MessageBox.Show(msg, title2, MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					saveOk = false;
@@ -455,15 +455,15 @@ namespace Controls
 			// 18, an end of 18:30 passes and 19:00 warns.
 			if (m_Task.EndTime <= m_Task.StartTime)
 			{
-				string title1 = m_Translation.GetText(Translation.FormTxt.task);
-				string msg = m_Translation.GetText(Translation.MessageTxt.endbeforebegin);
+				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
+				string msg = m_Translation.GetText(Translation.MessageTxt.TaskHourError);
 				MessageBox.Show(msg, title1, MessageBoxButtons.OK);
 				saveOk = false;
 			}
 			else if (m_Task.StartTime.Hour < hbegin)
 			{
-				string title1 = m_Translation.GetText(Translation.FormTxt.task);
-				string msg = m_Translation.GetText(Translation.MessageTxt.stbeforeap);
+				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
+				string msg = m_Translation.GetText(Translation.MessageTxt.TaskBeginHourError);
 				if (MessageBox.Show(msg, title1, MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					saveOk = false;
@@ -471,8 +471,8 @@ namespace Controls
 			}
 			else if (m_Task.EndTime.Hour > hend)
 			{
-				string title1 = m_Translation.GetText(Translation.FormTxt.task);
-				string msg = m_Translation.GetText(Translation.MessageTxt.etafterap);
+				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
+				string msg = m_Translation.GetText(Translation.MessageTxt.TaskEndHourError);
 				if (MessageBox.Show(msg, title1, MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					saveOk = false;
@@ -480,8 +480,8 @@ namespace Controls
 			}
 			else if (m_Task.Title == "")
 			{
-				string title1 = m_Translation.GetText(Translation.FormTxt.task);
-				string msg = m_Translation.GetText(Translation.MessageTxt.titlempty);
+				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
+				string msg = m_Translation.GetText(Translation.MessageTxt.TitleError);
 				MessageBox.Show(msg, title1, MessageBoxButtons.OK);
 				saveOk = false;
 			}

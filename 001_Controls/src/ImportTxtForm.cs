@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Kernel;
-using CommonUI;
 
 namespace Controls
 {
@@ -39,23 +38,23 @@ namespace Controls
 
         protected override void Translate()
         {
-            this.Text = m_Translation.GetText(Localization.Translation.FormTxt.e_ImportTxt);
+            this.Text = m_Translation.GetText(Localization.Translation.FormTxt.ImportTxt);
             // The gap is measured before the auto-sizing quote box gets its translated text, then
             // reapplied below so the header box keeps the same spacing.
             int l_interval = HasHeaderCheckBox.Left - HasQuoteCheckBox.Left - HasQuoteCheckBox.Width;
-            this.SettingGroupBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_Setting);
-            this.PreviewGroupBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_Preview);
-            this.SeparatorLabel.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_Separator);
-            this.HasQuoteCheckBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_Quote);
+            this.SettingGroupBox.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Params);
+            this.PreviewGroupBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Preview);
+            this.SeparatorLabel.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Separator);
+            this.HasQuoteCheckBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.HasQuote);
 
-            this.ModelLabel.Text = m_Translation.GetText(Localization.Translation.KernelTxt.e_CardModel);
+            this.ModelLabel.Text = m_Translation.GetText(Localization.Translation.KernelTxt.CardModel);
 
-            this.HasHeaderCheckBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_Header);
+            this.HasHeaderCheckBox.Text = m_Translation.GetText(Localization.Translation.MiscTxt.HasColumnName);
             HasHeaderCheckBox.Left = HasQuoteCheckBox.Left + HasQuoteCheckBox.Width + l_interval;
-            this.FirstLineLabel.Text = m_Translation.GetText(Localization.Translation.MiscTxt.e_FirstLine);
+            this.FirstLineLabel.Text = m_Translation.GetText(Localization.Translation.MiscTxt.FirstLine);
 
-            CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.e_Cancel);
-            SaveButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.e_Ok);
+            CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Cancel);
+            SaveButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Ok);
         }
 
         protected override void Initialize()
@@ -120,7 +119,7 @@ namespace Controls
                     {
                         // Without a header, columns are titled with the translated word plus the
                         // index, e.g. "<title> 0", and the first line is shown as a data row.
-                        String l_header = m_Translation.GetText(Localization.Translation.ColumnTxt.e_Title);
+                        String l_header = m_Translation.GetText(Localization.Translation.ColumnTxt.Column);
 
 
                         foreach (String s in l_Cols)
@@ -205,8 +204,8 @@ namespace Controls
             // check.
             if (ModelTextBox.Text == "")
             {
-                String l_message = m_Translation.GetText(Localization.Translation.FormTxt.e_Alert);
-                String l_title = m_Translation.GetText(Localization.Translation.MessageTxt.e_ImportCardModelName);
+                String l_message = m_Translation.GetText(Localization.Translation.FormTxt.Warning);
+                String l_title = m_Translation.GetText(Localization.Translation.MessageTxt.ModelError);
                 // MessageBox.Show takes the text first and the caption second, so the alert word
                 // becomes the caption.
                 MessageBox.Show(l_title, l_message, MessageBoxButtons.OK);
@@ -214,8 +213,8 @@ namespace Controls
             }
             else if (m_DataManager.ExistsCardModel(ModelTextBox.Text))
             { 
-                String l_message = m_Translation.GetText(Localization.Translation.FormTxt.e_Alert);
-                String l_title = m_Translation.GetText(Localization.Translation.MessageTxt.e_CreateCardModelNameExists);
+                String l_message = m_Translation.GetText(Localization.Translation.FormTxt.Warning);
+                String l_title = m_Translation.GetText(Localization.Translation.MessageTxt.ModelExistError);
                 MessageBox.Show(l_title, l_message, MessageBoxButtons.OK);
                 l_ok = false;
             }
@@ -225,7 +224,7 @@ namespace Controls
                 // The results are written only on OK. RefreshGrid also updates m_Separator and
                 // m_WithQuote, so after Cancel they hold the last previewed values.
                 DialogResult = DialogResult.OK;
-                m_UserAction = UserAction.Saved;
+                m_UserAction = CommonUI.UserAction.Saved;
                 m_ModelName = ModelTextBox.Text;
                 m_Separator = SeparatorTextBox.Text[0];
                 m_WithQuote = HasQuoteCheckBox.Checked;

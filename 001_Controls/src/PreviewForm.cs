@@ -125,9 +125,9 @@ namespace Controls
     #region Initialisation
     protected override void Translate()
     {
-      this.Text = m_Translation.GetText(Translation.FormTxt.ePreview);
-      this.CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.eClose);
-      this.PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.ePrint);
+      this.Text = m_Translation.GetText(Translation.FormTxt.Print);
+      this.CloseButton.Text = m_Translation.GetText(Translation.ButtonTxt.Close);
+      this.PrintButton.Text = m_Translation.GetText(Translation.ButtonTxt.Print);
     }
 
     protected override void Initialize()

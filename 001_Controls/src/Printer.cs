@@ -4,12 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using SourceGrid;
-using DevAge.Drawing;
-using SourceGrid.Conditions;
-using SourceGrid.Cells.Views;
-using SourceGrid.Cells.Modifiers;
-
 using Localization;
 using Kernel;
 using Common;
@@ -148,7 +142,7 @@ namespace Controls
 			// links gets no empty "Links" section.
 			if(html.Length > 0)
 			{
-				html = "<u>" + m_Translation.GetText(Translation.MiscTxt.msgTxtLinks) + "</u><br>\n" + html;
+				html = "<u>" + m_Translation.GetText(Translation.MiscTxt.Links) + "</u><br>\n" + html;
 			}
 
 			return html;
@@ -221,7 +215,7 @@ namespace Controls
 		{
 			string html = "";
 			html += "<head>\n";
-			html += "<title>" + m_Translation.GetText(Translation.FormTxt.frmClickEvent) + "</title>\n";
+			html += "<title>" + m_Translation.GetText(Translation.FormTxt.Print) + "</title>\n";
 			string css = "./Resources/schedulia.css";
 			html += "<link rel=\"StyleSheet\" type=\"text/css\" href=\"" + GetPath(css) + "\">\n";
 			html += "</head>\n";
@@ -259,7 +253,7 @@ namespace Controls
 				html += GetTitleHtml(iBase, alert.Title, "./Resources/alert.png");
 				html += GetNewLineHtml();
 				html += GetAttributBeginHtml();
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.day), alert.AlertTime.ToString(m_DateTimeFormat));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Date), alert.AlertTime.ToString(m_DateTimeFormat));
 				html += GetAttributEndHtml();
 				html += GetNewLineHtml();
 				html += GetDescriptionHtml(alert.Description);
@@ -289,11 +283,11 @@ namespace Controls
 				html += GetTitleHtml(iBase, task.Title, "./Resources/task.png");
 				html += GetNewLineHtml();
 				html += GetAttributBeginHtml();
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.priority), m_Translation.GetText(task.Priority));
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.status), m_Translation.GetText(task.Status));
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.kind), m_Translation.GetText(task.Kind));
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.start), task.StartTime.ToString(m_DateTimeFormat));
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.end), task.EndTime.ToString(m_DateTimeFormat));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Priority), m_Translation.GetText(task.Priority));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Status), m_Translation.GetText(task.Status));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.TaskKind), m_Translation.GetText(task.Kind));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Start), task.StartTime.ToString(m_DateTimeFormat));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.End), task.EndTime.ToString(m_DateTimeFormat));
 				html += GetAttributEndHtml();
 				html += GetNewLineHtml();
 				html += GetDescriptionHtml(task.Description);
@@ -305,8 +299,8 @@ namespace Controls
 				html += GetTitleHtml(iBase, project.Title, "./Resources/project.png");
 				html += GetNewLineHtml();
 				html += GetAttributBeginHtml();
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.priority), m_Translation.GetText(project.Priority));
-				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.status), m_Translation.GetText(project.Status));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Priority), m_Translation.GetText(project.Priority));
+				html += GetAttributHtml(m_Translation.GetText(Translation.MiscTxt.Status), m_Translation.GetText(project.Status));
 				html += GetAttributEndHtml();
 				html += GetNewLineHtml();
 				html += GetDescriptionHtml(project.Description);

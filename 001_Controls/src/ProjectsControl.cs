@@ -43,8 +43,8 @@ namespace Controls
         /// </summary>
         public override void Translate()
         {
-            m_CurrentTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.Current));
-            m_PastTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.Past));
+            m_CurrentTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.ProjectsCurrent));
+            m_PastTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.ProjectsPast));
 
             propertiesDdataGridView.Columns[0].HeaderText = m_Translation.GetText(Translation.ColumnTxt.Property);
             propertiesDdataGridView.Columns[1].HeaderText = m_Translation.GetText(Translation.ColumnTxt.Value);
@@ -54,32 +54,36 @@ namespace Controls
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(propertiesDdataGridView);
 
+            // A cell is replaced by RemoveAt and Insert: Mono's cell indexer inserts instead of
+            // replacing.
             row.Cells[0].Value           = m_Translation.GetText(Translation.MiscTxt.Priority);
             DataGridViewComboBoxCell p1 = new DataGridViewComboBoxCell();
-            row.Cells[1]                 = p1;
+            row.Cells.RemoveAt(1);
+            row.Cells.Insert(1, p1);
 
             row.Cells[2].Value           = m_Translation.GetText(Translation.MiscTxt.Status);
             DataGridViewComboBoxCell p3 = new DataGridViewComboBoxCell();
-            row.Cells[3]                 = p3;
+            row.Cells.RemoveAt(3);
+            row.Cells.Insert(3, p3);
 
             // The lists are cleared so that calling this again replaces the entries instead of
             // appending a second copy.
             m_Priorities.Clear();
-            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.Priority_High));
-            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.Priority_Medium));
-            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.Priority_Low));
-            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.Priority_Normal));
+            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.PriorityVeryHigh));
+            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.PriorityHigh));
+            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.PriorityMedium));
+            m_Priorities.Add(m_Translation.GetText(Translation.EnumTxt.PriorityLow));
             foreach (string p in m_Priorities)
             {
                 p1.Items.Add(p);
             }
 
             m_Status.Clear();
-            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.Open));
-            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.Working));
-            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.Wait));
-            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.Validation));
-            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.Closed));
+            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusNotConfirmed));
+            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusConfirmed));
+            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusPostponed));
+            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusStarted));
+            m_Status.Add(m_Translation.GetText(Translation.EnumTxt.ActionStatusFinished));
             foreach (string s in m_Status)
             {
                 p3.Items.Add(s);
@@ -87,10 +91,10 @@ namespace Controls
 
             propertiesDdataGridView.Rows.Add(row);
 
-            m_AlertsTreeNode = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Alert_plural));
-            m_CardsTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Card_plural));
-            m_NotesTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Note_plural));
-            m_TasksTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Task_plural));
+            m_AlertsTreeNode = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Alerts));
+            m_CardsTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Cards));
+            m_NotesTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Notes));
+            m_TasksTreeNode  = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Tasks));
 
             addAlertToolStripMenuItem.Text     = m_Translation.GetText(Translation.MenuTxt.AddAlert);
             addCardToolStripMenuItem.Text      = m_Translation.GetText(Translation.MenuTxt.AddCard);
@@ -220,7 +224,7 @@ namespace Controls
                     TreeNode tn = null;
                     switch( m_SelectedProject.Status )
                     {
-                        case Project.ProjectStatus.Closed:
+                        case Project.ProjectStatus.Finished:
                             m_PastTreeNode.Expand();
                             tn = m_PastTreeNode;
                             break;
@@ -352,7 +356,7 @@ namespace Controls
 
                 switch (p.Status)
                 {
-                    case Project.ProjectStatus.Closed:
+                    case Project.ProjectStatus.Finished:
                         last_node = m_PastTreeNode.Nodes.Add(p.Title);
                         if (needs_selection)
                             m_PastTreeNode.Expand();
@@ -595,8 +599,8 @@ namespace Controls
 
         /// <summary>
         /// The remove entry is shown only when the links tree has focus and its selected node
-        /// carries a Tag. Group nodes carry none, so only linked items qualify. Cards are labelled
-        /// "remove item" and all other linked items "remove link".
+        /// carries a Tag. Group nodes carry none, so only linked items qualify. A card is only
+        /// unlinked, so it is labelled "delete link"; all other linked items are deleted.
         /// </summary>
         private void projectContextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
@@ -615,11 +619,11 @@ namespace Controls
                         removeItemSeparatorToolStripMenuItem.Visible = true;
                         if (!t.Name.Equals("Card"))
                         {
-                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.Remove_Link) + " '" + tn.Text + "'";
+                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.Delete) + " '" + tn.Text + "'";
                         }
                         else
                         {
-                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.Remove_Item) + " '" + tn.Text + "'";
+                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.DeleteLink) + " '" + tn.Text + "'";
                         }
                     }
                 }

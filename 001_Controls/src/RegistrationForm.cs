@@ -171,20 +171,20 @@ namespace Controls
     /// </summary>
     protected override void Translate()
     {
-			this.Text                    = m_Translation.GetText(Translation.MenuTxt.eRegistration);
+			this.Text                    = m_Translation.GetText(Translation.MenuTxt.Registration);
       if (m_DataManager.GetCardsCount() > 50)
       {
-        this.SerialNoteLabel.Text  = m_Translation.GetText(Translation.MessageTxt.eRegister50);
+        this.SerialNoteLabel.Text  = m_Translation.GetText(Translation.MessageTxt.SerialRequired);
         this.SerialNoteLabel.ForeColor = System.Drawing.Color.Firebrick;
       }
       else
       {
-        this.SerialNoteLabel.Text  = m_Translation.GetText(Translation.MessageTxt.eRegister30);
+        this.SerialNoteLabel.Text  = m_Translation.GetText(Translation.MessageTxt.SerialNotRequired);
       }
-			this.MailLabel.Text          = m_Translation.GetText(Translation.MiscTxt.eMail);
-			this.KeyLabel.Text           = m_Translation.GetText(Translation.MiscTxt.eKey);
-			this.SerialLinkLabel.Text    = m_Translation.GetText(Translation.MessageTxt.eRegisterHelp);
-			this.MailLabel.Text          = m_Translation.GetText(Translation.MiscTxt.eMail);
+			this.MailLabel.Text          = m_Translation.GetText(Translation.MiscTxt.Mail);
+			this.KeyLabel.Text           = m_Translation.GetText(Translation.MiscTxt.Serial);
+			this.SerialLinkLabel.Text    = m_Translation.GetText(Translation.MessageTxt.SerialHelp);
+			this.MailLabel.Text          = m_Translation.GetText(Translation.MiscTxt.Mail);
       int lMax = 0;
       // lMax is the right edge of the wider of the two labels.
       if (MailLabel.Right >= KeyLabel.Right)
@@ -201,9 +201,9 @@ namespace Controls
       this.MailTextBox.Left = lMax + 6;
       this.SerialTextBox.Left = this.MailTextBox.Left;
       this.SerialTextBox.Width = this.MailTextBox.Width;
-      this.SerialLinkLabel.Text   = m_Translation.GetText(Translation.MessageTxt.eRegisterHelp);
-			this.CloseButton.Text        = m_Translation.GetText(Translation.ButtonTxt.eCancel);
-			this.SaveButton.Text         = m_Translation.GetText(Translation.ButtonTxt.eOk);
+      this.SerialLinkLabel.Text   = m_Translation.GetText(Translation.MessageTxt.SerialHelp);
+			this.CloseButton.Text        = m_Translation.GetText(Translation.ButtonTxt.Cancel);
+			this.SaveButton.Text         = m_Translation.GetText(Translation.ButtonTxt.Ok);
       // The boxes are still empty here. Initialize fills them, and TextChanged then runs the check
       // again.
       this.TestSerial();
@@ -237,13 +237,13 @@ namespace Controls
       {
         this.SerialTextBox.BackColor = Color.LightGreen;
         this.KeyStatusLabel.ForeColor = Color.Black;
-        this.KeyStatusLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.eKeyOk);
+        this.KeyStatusLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.ValidKey);
       }
       else
       {
         this.SerialTextBox.BackColor = Color.LightSalmon;
         this.KeyStatusLabel.ForeColor = Color.Firebrick; 
-        this.KeyStatusLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.eKeyFail);
+        this.KeyStatusLabel.Text = this.m_Translation.GetText(Translation.MiscTxt.InvalidKey);
       }
 
       // Right-aligned with the mail box after the text changes, because AutoSize has just changed

@@ -25,7 +25,7 @@ namespace Controls
 
     protected override void Translate()
     {
-      Text = m_Translation.GetText(Localization.Translation.MenuTxt.DuplicatesText);
+      Text = m_Translation.GetText(Localization.Translation.MenuTxt.RemoveDuplicates);
       CloseButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Close);
       StartButton.Text = m_Translation.GetText(Localization.Translation.ButtonTxt.Start);
     }

@@ -187,15 +187,15 @@ namespace Controls
         {
             // Adds a fresh root and category nodes on every call. Initialize and RefreshAll use
             // these fields, so Translate must run before them or they hit null nodes.
-            m_MainLinksTreeNode = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.LINKED_ITEMS));
-            m_AlertsTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.TITLE_ALERTS));
-            m_NotesTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.TITLE_NOTES));
-            m_TasksTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.TITLE_TASKS));
+            m_MainLinksTreeNode = linksTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.Ghost));
+            m_AlertsTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Alerts));
+            m_NotesTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Notes));
+            m_TasksTreeNode = m_MainLinksTreeNode.Nodes.Add(m_Translation.GetText(Translation.KernelTxt.Tasks));
             
             // The remove item's text is set per node in linksContextMenuStrip_Opening.
-            addAlertToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.LINKED_ADD_ALERT);
-            addNoteToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.LINKED_ADD_NOTE);
-            addTaskToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.LINKED_ADD_TASK);
+            addAlertToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.AddAlert);
+            addNoteToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.AddNote);
+            addTaskToolStripMenuItem.Text = m_Translation.GetText(Translation.MenuTxt.AddTask);
         }
 
         protected override void Initialize()
@@ -361,11 +361,11 @@ namespace Controls
                         // this branch.
                         if (!type.Name.Equals("Card"))
                         {
-                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.REMOVE) + " '" + node.Text + "'";
+                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.Delete) + " '" + node.Text + "'";
                         }
                         else
                         {
-                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.REMOVE_FROM_CARD) + " '" + node.Text + "'";
+                            removeItemToolStripMenuItem.Text = m_Translation.GetText(Translation.ButtonTxt.DeleteLink) + " '" + node.Text + "'";
                         }
                     }
                 }

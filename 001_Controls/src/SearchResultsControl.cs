@@ -24,8 +24,8 @@ namespace Controls
 
         public override void Translate()
         {
-            this.Rate.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Rate);
-            this.Count.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Count);
+            this.Rate.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Relevance);
+            this.Count.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Occurrence);
             this.Title.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Title);
             this.Extract.HeaderText = this.m_Translation.GetText(Translation.MiscTxt.Extract);
         }
@@ -36,7 +36,7 @@ namespace Controls
         /// </summary>
         public void SetResults(ref List<DataManager.Result> iResults)
         {
-            string lRecommended = this.m_Translation.GetText(Translation.MiscTxt.Recommended);
+            string lRecommended = this.m_Translation.GetText(Translation.MiscTxt.ResultNear);
 
             foreach (DataManager.Result lResult in iResults)
             {

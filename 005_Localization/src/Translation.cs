@@ -37,7 +37,8 @@ namespace Localization
 			Params,
 			About,
 			ImportTxt,
-			Print
+			Print,
+			Update
 		}
 
 		/// <summary>
@@ -160,7 +161,8 @@ namespace Localization
 			Color,
 			Save,
 			Print,
-			Start
+			Start,
+			Close
 		}
 
 		/// <summary>
@@ -492,6 +494,7 @@ namespace Localization
 			m_FormTexts.Add(FormTxt.ImportTxt, "Import d'un fichier texte");
 			m_FormTexts.Add(FormTxt.Warning, "Attention");
 			m_FormTexts.Add(FormTxt.Print, "Aperçu avant impression");
+			m_FormTexts.Add(FormTxt.Update, "Nouvelle version");
 
 			// Menus Texts
 			m_MenuTexts.Clear();
@@ -565,6 +568,7 @@ namespace Localization
 			m_ButtonTexts.Add(ButtonTxt.Save, "Sauver");
 			m_ButtonTexts.Add(ButtonTxt.Print, "Imprimer");
 			m_ButtonTexts.Add(ButtonTxt.Start, "Démarrer");
+			m_ButtonTexts.Add(ButtonTxt.Close, "Fermer");
 
 			// Kernel Texts
 			m_KernelTexts.Clear();

@@ -742,11 +742,11 @@ namespace WinApp
 			// The import and export submenus reuse the same Text and Xml strings, so one
 			// translation entry changes both.
 			this.importToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Import);
-			this.importTxtToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Text);
-			this.importXmlToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Xml);
+			this.importTxtToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.FileTxt);
+			this.importXmlToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.FileXml);
 			this.exportToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Export);
-			this.exportTxtToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Text);
-			this.exportXmlToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Xml);
+			this.exportTxtToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.FileTxt);
+			this.exportXmlToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.FileXml);
 			this.exitToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Exit);
 			this.editToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Edit);
 			this.addAlertToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.AddAlert);
@@ -754,10 +754,10 @@ namespace WinApp
 			this.addNoteToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.AddNote);
 			this.addProjectToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.AddProject);
 			this.addTaskToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.AddTask);
-			this.editCardModelToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.ManageCardModel);
+			this.editCardModelToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.CardModelEdition);
 			this.settingsToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Settings);
 			this.paramsToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Params);
-			this.dataToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Data);
+			this.dataToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.DataBase);
 			this.resetBaseToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.ResetBase);
 			this.removeDuplicatesToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.RemoveDuplicates);
 			this.helpToolStripMenuItem.Text = m_Translation.GetText(Localization.Translation.MenuTxt.Help);
@@ -784,7 +784,7 @@ namespace WinApp
 			this.ResumeTabPage.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Resume);
 			this.CardTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.Cards);
 			this.ProjectTabPage.Text = m_Translation.GetText(Localization.Translation.KernelTxt.Projects);
-			this.AgendaTabPage.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Schedule);
+			this.AgendaTabPage.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Planning);
 			this.SearchTabPage.Text = m_Translation.GetText(Localization.Translation.MiscTxt.Search);
 			this.DataBrowserTabPage.Text = m_Translation.GetText(Localization.Translation.MiscTxt.DataBrowser);
 
@@ -872,7 +872,7 @@ namespace WinApp
 				if (update.ExistsNewVersion()) 
 				{
 					string sTitle = this.m_Translation.GetText(Localization.Translation.FormTxt.Update);
-					string sText = this.m_Translation.GetText(Localization.Translation.MessageTxt.ExistNewVersion);
+					string sText = this.m_Translation.GetText(Localization.Translation.MessageTxt.NewVersion);
 					MessageBox.Show(sText, sTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 
@@ -900,9 +900,9 @@ namespace WinApp
 		{
 			// The translated name comes first, then the version suffix fixed in this string. The
 			// unregistered marker is appended only while IsRegistered returns false.
-			this.Text = m_Translation.GetText(Localization.Translation.FormTxt.Fenvavo)+" - v1.6";
+			this.Text = m_Translation.GetText(Localization.Translation.FormTxt.MainForm)+" - v1.6";
 			if (!m_DataManager.IsRegistered())
-				this.Text += " - "+m_Translation.GetText(Localization.Translation.MiscTxt.Unregistered);
+				this.Text += " - "+m_Translation.GetText(Localization.Translation.MiscTxt.UnregisteredVersion);
 
 		}
 
@@ -926,9 +926,8 @@ namespace WinApp
 		{
 			Kernel.Alert alert = new Kernel.Alert();
 			CommonUI.UserAction action = CommonUI.EditAlert(ref alert);
-			// Any result other than Add or Edit leaves the screen as it is, with no refresh.
-			if ((action == CommonUI.UserAction.Add) ||
-				(action == CommonUI.UserAction.Edit))
+			// Any result other than Saved leaves the screen as it is, with no refresh.
+			if (action == CommonUI.UserAction.Saved)
 				RefreshAll();
 		}
 
@@ -938,7 +937,7 @@ namespace WinApp
 		private void AddCard()
 		{
 			Kernel.Card card = null;
-			if (CommonUI.AddCard(ref card) == CommonUI.UserAction.Add)
+			if (CommonUI.AddCard(ref card) == CommonUI.UserAction.Saved)
 			{
 				// Index 1 is the Cards page only because of the tab order set in
 				// InitializeComponent. AddProject (2) and AddTask (3) depend on the same order.
@@ -961,8 +960,7 @@ namespace WinApp
 		{
 			Kernel.Note note = new Kernel.Note();
 			CommonUI.UserAction action = CommonUI.EditNote(ref note);
-			if ((action == CommonUI.UserAction.Add) ||
-				(action == CommonUI.UserAction.Edit))
+			if (action == CommonUI.UserAction.Saved)
 				RefreshAll();
 		}
 
@@ -973,9 +971,9 @@ namespace WinApp
 		private void AddProject()
 		{
 			// This stays null unless CommonUI.AddProject fills it. It is only used when the result
-			// is Add.
+			// is Saved.
 			Kernel.Project project = null;
-			if (CommonUI.AddProject(ref project) == CommonUI.UserAction.Add)
+			if (CommonUI.AddProject(ref project) == CommonUI.UserAction.Saved)
 			{
 				this.MainTabControl.SelectedIndex = 2;
 				TreeNode node = null;
@@ -991,12 +989,12 @@ namespace WinApp
 		private void AddTask()
 		{
 			Kernel.Task task = null;
-			if (CommonUI.AddTask(ref task) == CommonUI.UserAction.Add)
+			if (CommonUI.AddTask(ref task) == CommonUI.UserAction.Saved)
 			{
 				this.MainTabControl.SelectedIndex = 3;
 				RefreshAll();
 				// The agenda jumps to the new task's start date. task is read only after AddTask
-				// has returned Add.
+				// has returned Saved.
 				m_AgendaControl.SetDate(task.StartTime);
 			}
 		}
@@ -1097,8 +1095,8 @@ namespace WinApp
 			if (this.openTxtFileDialog.ShowDialog()==DialogResult.OK)
 			{
 				// Unlike XML import, a text import refreshes and offers duplicate removal only
-				// when ImportTxtFile returns Add.
-				if( CommonUI.ImportTxtFile(this.openTxtFileDialog.FileName) == CommonUI.UserAction.Add )
+				// when ImportTxtFile returns Saved.
+				if( CommonUI.ImportTxtFile(this.openTxtFileDialog.FileName) == CommonUI.UserAction.Saved )
 				{
 					RefreshAll();
 
@@ -1161,8 +1159,8 @@ namespace WinApp
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			string sTitre = m_Translation.GetText(Localization.Translation.FormTxt.ExitFenvavo);
-			string sTexte = m_Translation.GetText(Localization.Translation.MessageTxt.ConfirmExitFenvavo);
+			string sTitre = m_Translation.GetText(Localization.Translation.MenuTxt.Exit);
+			string sTexte = m_Translation.GetText(Localization.Translation.MessageTxt.ExitQuestion);
 			// Only a No answer cancels the close. Any other result lets the form close. This runs
 			// for every close that raises FormClosing, including the title bar button.
 			if (MessageBox.Show(sTexte, sTitre, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.No)
