@@ -603,6 +603,7 @@ namespace Localization
 			_MiscTexts.Add(MiscTxt.Priority, "Priorité");
 			_MiscTexts.Add(MiscTxt.TaskKind, "Type");
 			_MiscTexts.Add(MiscTxt.TaskKindFull, "Type de tache");
+			_MiscTexts.Add(MiscTxt.Files, "Fichiers");
 			_MiscTexts.Add(MiscTxt.Title, "Titre");
 			_MiscTexts.Add(MiscTxt.Date, "Date");
 			_MiscTexts.Add(MiscTxt.Schedule, "Horaire");
@@ -644,6 +645,7 @@ namespace Localization
 			_MiscTexts.Add(MiscTxt.Search, "Chercher");
 			_MiscTexts.Add(MiscTxt.Searchs, "Recherches");
 			_MiscTexts.Add(MiscTxt.Results, "Résultats de la recherche");
+			_MiscTexts.Add(MiscTxt.AlertsMonitoring, "Suivi des alertes");
 			_MiscTexts.Add(MiscTxt.Ghost, "Objets non affectés");
 			_MiscTexts.Add(MiscTxt.Today, "Aujourd'hui");
 			_MiscTexts.Add(MiscTxt.TasksLate, "Taches en retard");

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Controls;
+using Data;
+using Kernel;
+using SourceGrid.Planning;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The dialogs that the program opens, driven as a person would drive them.
+    /// </summary>
+    public class DialogsTests
+    {
+        [Fact]
+        public void ANoteAddedFromACardIsStoredWithItsLinkAndAnEmptyTitleIsRefused()
+        {
+            using (UI lUI = new UI())
+            {
+                Card lCard = lUI.Data.GetAllCards()[0];
+                int lNotes = lUI.Data.GetAllNotes().Count;
+
+                Note lRefused = new Note();
+                UI.OnNext<EditNoteForm>(f =>
+                {
+                    UI.CloseNextMessageBox();
+                    UI.OnNext<EditNoteForm>(g => UI.Click(g, "CloseButton"));
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Closed, CommonUI.AddNote(ref lRefused, ref lCard));
+                Assert.Equal(lNotes, lUI.Data.GetAllNotes().Count);
+
+                Note lNote = new Note();
+                UI.OnNext<EditNoteForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "titleTextBox").Text = " Rappel ";
+                    UI.Find<TextBox>(f, "descTextBox").Lines = new[] { "ligne 1", "ligne 2" };
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.AddNote(ref lNote, ref lCard));
+
+                List<Note> lLinked = new List<Note>();
+                lUI.Data.GetLinks("Card", lCard.GetId(), ref lLinked);
+                Note lStored = lLinked.Find(n => n.GetId() == lNote.GetId());
+                Assert.Equal("Rappel", lStored.Title);
+                Assert.Equal("ligne 1\nligne 2", lStored.Description);
+
+                // Reopened, the dialog lists its link; Remove deletes the note and its links.
+                UI.OnNext<EditNoteForm>(f =>
+                {
+                    Assert.Equal(lCard.GetTitle(), UI.Find<ListView>(f, "linksListView").Items[0].Text);
+                    UI.Click(f, "RemoveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Removed, CommonUI.EditNote(ref lStored));
+                Assert.Null(lUI.Data.GetNote(lStored.GetId()));
+                Assert.Equal(0, lUI.Data.GetLinksCount("Card", lCard.GetId(), "Note", lStored.GetId()));
+            }
+        }
+
+        [Fact]
+        public void AnAlertAddedFromACardIsStoredWithItsTimeRepeatAndLink()
+        {
+            using (UI lUI = new UI())
+            {
+                Card lCard = lUI.Data.GetAllCards()[1];
+                Alert lAlert = new Alert();
+                UI.OnNext<EditAlertForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "titleTextBox").Text = "Relancer";
+                    UI.Find<ComboBox>(f, "priorityComboBox").SelectedIndex = (int)Kernel.Action.ActionPriority.High;
+                    UI.Find<NumericUpDown>(f, "minuteNumericUpDown").Value = 45;
+                    UI.Find<NumericUpDown>(f, "repeatNumericUpDown").Value = 3;
+                    UI.Find<ComboBox>(f, "unitComboBox").SelectedIndex = (int)Alert.RepeatUnit.Month;
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.AddAlert(ref lAlert, ref lCard));
+
+                List<Alert> lLinked = new List<Alert>();
+                lUI.Data.GetLinks("Card", lCard.GetId(), ref lLinked);
+                Alert lStored = lLinked.Find(a => a.GetId() == lAlert.GetId());
+                Assert.Equal("Relancer", lStored.Title);
+                Assert.Equal(Kernel.Action.ActionPriority.High, lStored.Priority);
+                // A new alert starts two days ahead, at the agenda's first hour.
+                Assert.Equal(DateTime.Today.AddDays(2).AddHours(8).AddMinutes(45), lStored.AlertTime);
+                Assert.Equal(3, lStored.RepeatValue);
+                Assert.Equal(Alert.RepeatUnit.Month, lStored.Unit);
+            }
+        }
+
+        [Fact]
+        public void ANewCardModelTakesTheTrimmedNameTypedInThePrompt()
+        {
+            using (UI lUI = new UI())
+            {
+                EditCardModelForm lForm = new EditCardModelForm();
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                UI.OnNext<InputForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "InputTextBox").Text = "  Fournisseur  ";
+                    UI.Click(f, "SaveButton");
+                });
+
+                UI.Click(lForm, "AddModelButton");
+
+                Assert.True(lUI.Data.ExistsCardModel("Fournisseur"));
+                Assert.Contains(lUI.Data.GetAllCardModels(), m => m.Name == "Fournisseur");
+            }
+        }
+
+        [Fact]
+        public void TheParamsReachTheAgendaAndATooShortRangeIsRefused()
+        {
+            using (UI lUI = new UI())
+            {
+                ParamsForm lForm = new ParamsForm();
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                UI.Find<NumericUpDown>(lForm, "MinHourNumericUpDown").Value = 9;
+                UI.Find<NumericUpDown>(lForm, "MaxHourNumericUpDown").Value = 12;
+                UI.CloseNextMessageBox();
+                UI.Click(lForm, "SaveButton");
+                long lMaxHour = 0;
+                lUI.Data.GetParamValue(DataManager.ParamTaskMaxHour, ref lMaxHour);
+                Assert.Equal(20, lMaxHour);
+
+                UI.Find<NumericUpDown>(lForm, "MaxHourNumericUpDown").Value = 18;
+                UI.Find<Button>(lForm, "ColorButton" + (int)Task.TaskKind.Meeting).BackColor = Color.Red;
+                UI.Find<CheckBox>(lForm, "CheckNewVersionCheckBox").Checked = false;
+                UI.Click(lForm, "SaveButton");
+                Assert.Equal(DialogResult.OK, lForm.DialogResult);
+
+                string lCheck = "";
+                lUI.Data.GetParamValue(DataManager.ParamCheckNewVersion, ref lCheck);
+                Assert.Equal("False", lCheck);
+                AgendaPlanningControl lAgenda = new AgendaPlanningControl();
+                lAgenda.SetKernel(ref lUI.Data, ref lUI.Translation);
+                Task lMeeting = lUI.Data.GetAllTasks().Find(t => t.Title == "Une réunion");
+                lAgenda.SetDate(lMeeting.StartTime);
+                PlanningGrid lGrid = UI.Field<PlanningGrid>(lAgenda, "m_PlanningGrid");
+                // 9:00 to 18:00 in half hours, under two header rows.
+                Assert.Equal(2 + 18, lGrid.Grid.RowsCount);
+                int lColumn = 2 + ((int)lMeeting.StartTime.DayOfWeek + 6) % 7;
+                IAppointment lCell = (IAppointment)UI.Call(lGrid.Grid, "GetAppointment", 2 + 10, lColumn);
+                Assert.Equal(Color.Red.ToArgb(), lCell.View.BackColor.ToArgb());
+            }
+        }
+    }
+}
