@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
@@ -175,6 +176,29 @@ namespace Controls
         int lIndex = lIndexes[i - 1];
         iListView.Items.RemoveAt(lIndex);
         this.m_LinksHasChanged = true;
+      }
+    }
+
+    /// <summary>
+    /// Adds the stored cards and projects of the item to the list, after those that AddLink put
+    /// there before the dialog opened; an item not stored yet has none.
+    /// </summary>
+    protected void LoadLinks(string iKind, long iId, ListView iListView)
+    {
+      if (iId >= 0)
+      {
+        List<Card> lCards = new List<Card>();
+        this.m_DataManager.GetLinks(iKind, iId, ref lCards);
+        foreach (Card lCard in lCards)
+        {
+          iListView.Items.Add(lCard.GetTitle(), 0).Tag = lCard;
+        }
+        List<Project> lProjects = new List<Project>();
+        this.m_DataManager.GetLinks(iKind, iId, ref lProjects);
+        foreach (Project lProject in lProjects)
+        {
+          iListView.Items.Add(lProject.Title, 1).Tag = lProject;
+        }
       }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Localization;
@@ -401,25 +400,7 @@ namespace Controls
 			titleTextBox.Text = m_Alert.Title;
 			descTextBox.Lines = m_Alert.Description.Split(new char[] { '\n' });
 
-			// The stored links join those that AddLink put in the list before the dialog opened.
-			if (m_Alert.GetId() >= 0)
-			{
-				List<Card> cardsList = new List<Card>();
-				m_DataManager.GetLinks("Alert", m_Alert.GetId(), ref cardsList);
-				foreach (Card c in cardsList)
-				{
-					ListViewItem item = linksListView.Items.Add(c.GetTitle(), 0);
-					item.Tag = c;
-				}
-
-				List<Project> projectsList = new List<Project>();
-				m_DataManager.GetLinks("Alert", m_Alert.GetId(), ref projectsList);
-				foreach (Project p in projectsList)
-				{
-					ListViewItem item = linksListView.Items.Add(p.Title, 1);
-					item.Tag = p;
-				}
-			}
+			LoadLinks("Alert", m_Alert.GetId(), linksListView);
 		}
 
 		private void SetAlertTime(DateTime iTime)

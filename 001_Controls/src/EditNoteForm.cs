@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Localization;
@@ -220,25 +219,7 @@ namespace Controls
 			titleTextBox.Text = m_Note.Title;
 			descTextBox.Lines = m_Note.Description.Split(new char[] { '\n' });
 
-			// The stored links join those that AddLink put in the list before the dialog opened.
-			if (m_Note.GetId() >= 0)
-			{
-				List<Card> cardsList = new List<Card>();
-				m_DataManager.GetLinks("Note", m_Note.GetId(), ref cardsList);
-				foreach (Card c in cardsList)
-				{
-					ListViewItem item = linksListView.Items.Add(c.GetTitle(), 0);
-					item.Tag = c;
-				}
-
-				List<Project> projectsList = new List<Project>();
-				m_DataManager.GetLinks("Note", m_Note.GetId(), ref projectsList);
-				foreach (Project p in projectsList)
-				{
-					ListViewItem item = linksListView.Items.Add(p.Title, 1);
-					item.Tag = p;
-				}
-			}
+			LoadLinks("Note", m_Note.GetId(), linksListView);
 		}
 
 		public override void AddLink(ref Card iCard)
