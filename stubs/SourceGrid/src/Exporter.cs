@@ -8,7 +8,8 @@ namespace SourceGrid.Exporter
     {
         public Bitmap Export(Grid iGrid, Range iRange)
         {
-            Bitmap lBitmap = new Bitmap(iGrid.GetSize(iRange).Width, iGrid.GetSize(iRange).Height);
+            Size lSize = iGrid.GetSize(iRange);
+            Bitmap lBitmap = new Bitmap(lSize.Width, lSize.Height);
             using (Graphics lGraphics = Graphics.FromImage(lBitmap))
             {
                 lGraphics.Clear(System.Drawing.Color.White);
