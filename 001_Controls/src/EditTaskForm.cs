@@ -527,8 +527,8 @@ namespace Controls
 					m_HasChanged = true;
 				}
 
-				DialogResult = DialogResult.OK;
 				m_UserAction = CommonUI.UserAction.Saved;
+				DialogResult = DialogResult.OK;
 				Hide();
 			}
 		}

@@ -61,6 +61,36 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewTaskComesBackWithTheStartAndTitleThatWereSaved()
+        {
+            using (UI lUI = new UI())
+            {
+                DateTime lStart = DateTime.Today.AddDays(2).AddHours(8);
+                Task lTask = null;
+                UI.OnNext<EditTaskForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "titleTextBox").Text = "Appel fournisseur";
+                    UI.Find<ComboBox>(f, "taskTypeComboBox").SelectedIndex = (int)Task.TaskKind.Phone;
+                    UI.Find<DateTimePicker>(f, "taskDateTimePicker").Value = lStart;
+                    UI.Find<ComboBox>(f, "beginHComboBox").SelectedIndex = 8;
+                    UI.Find<ComboBox>(f, "beginMComboBox").SelectedIndex = 0;
+                    UI.Find<ComboBox>(f, "endHComboBox").SelectedIndex = 9;
+                    UI.Find<ComboBox>(f, "endMComboBox").SelectedIndex = 1;
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.AddTask(ref lTask));
+
+                Assert.Equal(lStart, lTask.StartTime);
+                Assert.Equal("Appel fournisseur", lTask.Title);
+                Task lStored = lUI.Data.GetAllTasks().Find(t => t.GetId() == lTask.GetId());
+                Assert.Equal(lStart, lStored.StartTime);
+                Assert.Equal(lStart.AddMinutes(90), lStored.EndTime);
+                Assert.Equal("Appel fournisseur", lStored.Title);
+                Assert.Equal(Task.TaskKind.Phone, lStored.Kind);
+            }
+        }
+
+        [Fact]
         public void AnAlertAddedFromACardIsStoredWithItsTimeRepeatAndLink()
         {
             using (UI lUI = new UI())
