@@ -121,6 +121,73 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewProjectIsStoredWithTheTypedTitlePriorityAndStatus()
+        {
+            using (UI lUI = new UI())
+            {
+                Project lProject = null;
+                UI.OnNext<EditProjectForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "titleTextBox").Text = " Salon 2027 ";
+                    UI.Find<ComboBox>(f, "priorityComboBox").SelectedIndex = (int)Kernel.Action.ActionPriority.High;
+                    UI.Find<ComboBox>(f, "statusComboBox").SelectedIndex = (int)Project.ProjectStatus.Started;
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.AddProject(ref lProject));
+
+                Project lStored = lUI.Data.GetProject(lProject.GetId());
+                Assert.Equal("Salon 2027", lStored.Title);
+                Assert.Equal(Kernel.Action.ActionPriority.High, lStored.Priority);
+                Assert.Equal(Project.ProjectStatus.Started, lStored.Status);
+            }
+        }
+
+        [Fact]
+        public void RemovingDuplicatesAfterImportingTheBaseIntoItselfKeepsOneCardOfEach()
+        {
+            using (UI lUI = new UI())
+            {
+                IEManager lIE = new IEManager(ref lUI.Data, ref lUI.Translation);
+                Data.SQLite lBase = UI.Field<Data.SQLite>(lUI.Data, "_SQLite");
+                long lCards = lUI.Data.GetCardsCount();
+                long lValues = lBase.ExecuteSQLNumber("SELECT COUNT(*) FROM CardItem");
+                lIE.Export("base.xml", IEManager.Format.Xml);
+                lIE.Import("base.xml", IEManager.Format.Xml, false);
+                Assert.Equal(2 * lCards, lUI.Data.GetCardsCount());
+
+                RemoveDuplicatesForm lForm = new RemoveDuplicatesForm();
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                UI.Click(lForm, "StartButton");
+
+                Assert.Equal(DialogResult.OK, lForm.DialogResult);
+                Assert.Equal(lCards, lUI.Data.GetCardsCount());
+                Assert.Equal(lValues, lBase.ExecuteSQLNumber("SELECT COUNT(*) FROM CardItem"));
+            }
+        }
+
+        [Fact]
+        public void ThePrintPreviewOfACardHoldsItsValuesAndItsLinksTitles()
+        {
+            using (UI lUI = new UI())
+            {
+                Card lCard = lUI.Data.GetAllCards().Find(c => c.GetTitle().Contains("Fenvavo"));
+                string lHtml = null;
+                UI.OnNext<PreviewForm>(f =>
+                {
+                    lHtml = UI.Field<string>(f, "m_Html");
+                    UI.Click(f, "CloseButton");
+                });
+
+                CommonUI.Print(lCard);
+
+                Assert.Contains("Edition de logiciel", lHtml);
+                Assert.Contains("Grenoble", lHtml);
+                Assert.Contains("Une note sur Fenvavo", lHtml);
+                Assert.Contains("Rendez-vous avec Fenvavo", lHtml);
+            }
+        }
+
+        [Fact]
         public void ANewCardModelTakesTheTrimmedNameTypedInThePrompt()
         {
             using (UI lUI = new UI())
