@@ -204,7 +204,7 @@ namespace Controls
 
     /// <summary>
     /// Once the list changed, makes its cards and projects the only ones linked to the item, each
-    /// link stored from the card or project to the item, as EditTaskForm stores a task's.
+    /// link stored from the card or project to the item.
     /// </summary>
     protected void SaveLinks(string iKind, long iId, ListView iListView)
     {

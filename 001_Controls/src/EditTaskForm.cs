@@ -190,25 +190,7 @@ namespace Controls
 			string[] temp = m_Task.Description.Split(new char[] { '\n' });
 			descTextBox.Lines = temp;
 
-			// Links are loaded only for ids of zero or more.
-			if (m_Task.GetId() >= 0)
-			{
-				List<Card> cardsList = new List<Card>();
-				m_DataManager.GetLinks("Task", m_Task.GetId(), ref cardsList);
-				foreach (Card c in cardsList)
-				{
-					ListViewItem item = linksListView.Items.Add(c.GetTitle(), 0);
-					item.Tag = c;
-				}
-				
-				List<Project> projectsList = new List<Project>();
-				m_DataManager.GetLinks("Task", m_Task.GetId(), ref projectsList);
-				foreach (Project p in projectsList)
-				{
-					ListViewItem item = linksListView.Items.Add(p.Title, 1);
-					item.Tag = p;
-				}				
-			}
+			LoadLinks("Task", m_Task.GetId(), linksListView);
 
 			// Set before UpdateDate, which does nothing while this is false; for a new task it
 			// moves the default end after the default begin when the two clash.
@@ -496,34 +478,7 @@ namespace Controls
 
 				if (m_LinksHasChanged)
 				{
-					// Links to card and Project
-					m_DataManager.RemoveLinks("Task", m_Task.GetId());
-					foreach (ListViewItem item in linksListView.Items)
-					{
-						object itemTag = item.Tag;
-						if (itemTag != null)
-						{
-							Type t = itemTag.GetType();
-							// Matched on the class name, so only objects whose runtime class is
-							// exactly named Card or Project are linked.
-							if (t.Name.Equals("Card"))
-							{
-								Card card = (Card)itemTag;
-								if (!m_DataManager.ExistsLink("Card", card.GetId(), "Task", m_Task.GetId()))
-								{
-									m_DataManager.AddLink("Card", card.GetId(), ref m_Task);
-								}
-							}
-							else if (t.Name.Equals("Project"))
-							{
-								Project project = (Project)itemTag;
-								if (!m_DataManager.ExistsLink("Project", project.GetId(), "Task", m_Task.GetId()))
-								{
-									m_DataManager.AddLink("Project", project.GetId(), ref m_Task);
-								}
-							}
-						}
-					}
+					SaveLinks("Task", m_Task.GetId(), linksListView);
 					m_HasChanged = true;
 				}
 
