@@ -256,7 +256,9 @@ namespace Common
 
             string line;
             line	=	m_StreamReader.ReadLine();
-            line	=	line.TrimEnd();
+            //les blancs de fin de ligne sont retirés, sauf si le séparateur en est un : ils ferment alors des colonnes vides
+            if (!Char.IsWhiteSpace(iSeparator))
+                line	=	line.TrimEnd();
 
             bool inQuote = false;
             bool withQuote = false;
@@ -288,6 +290,7 @@ namespace Common
                     }
                     posstart	+=	poscur	+	1;
                     poscur	=	0;
+                    withQuote	=	false;
                 }
                 else
                 {
@@ -336,7 +339,7 @@ namespace Common
                 }
                 else
                 {
-                    line	+=	m_Separator	+	buf;
+                    line	+=	iSeparator	+	buf;
                 }
             }
             m_StreamWriter.WriteLine(line);

@@ -14,7 +14,7 @@ namespace Common
         #region Paramètres
 
         private static String MailPattern = "^[a-zA-Z0-9_.-]+@{1}[a-zA-Z0-9_.-]{2,}\\.[a-zA-Z0-9_.-]{2,}$";
-        private static String UrlPattern = "^(http://|https://){0,1}[[a-zA-Z0-9_.-]+\\.[a-zA-Z0-9_.-]{2,}$";
+        private static String UrlPattern = "^(http://|https://){0,1}[a-zA-Z0-9_.-]+\\.[a-zA-Z0-9_.-]{2,}(/\\S*)?$";
 
         #endregion
 
@@ -62,7 +62,7 @@ namespace Common
 
         public static string GetMD5Value(string iFileName)
         {
-            System.IO.FileStream fs = new System.IO.FileStream(iFileName, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(iFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
             System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             byte[] hash = md5.ComputeHash(fs);
