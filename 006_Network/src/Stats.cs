@@ -40,6 +40,7 @@ namespace Network
                 XmlDocument iXMLDoc = new XmlDocument();
                 // Loading sends the request; a reply that is not XML throws and is ignored.
                 iXMLDoc.Load(iReader);
+                iReader.Close();
             }
             catch (Exception)
             {

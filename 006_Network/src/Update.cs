@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.Xml;
 
 // --------------------------------------------------------------------
@@ -40,6 +41,7 @@ namespace Network
                 // The download happens here, synchronously, and blocks until the server answers or
                 // fails.
                 iXMLDoc.Load(iReader);
+                iReader.Close();
 
                 // Analyze the XML document
                 // ------------------------
@@ -57,15 +59,16 @@ namespace Network
                     if (iVersionsXML.HasChildNodes)
                     {
                         // This is the installed release's date; a listed version counts as newer
-                        // only if dated strictly after it. Parsing follows the current culture's
-                        // date format.
-                        DateTime iBaseDate = DateTime.Parse("29/07/2009 00:00:00");
+                        // only if dated strictly after it. The descriptor's dates are French, so
+                        // they are parsed as such whatever the user's regional setting.
+                        CultureInfo iFrench = CultureInfo.GetCultureInfo("fr-FR");
+                        DateTime iBaseDate = DateTime.Parse("29/07/2009 00:00:00", iFrench);
 
                         foreach (XmlNode iVersionXML in iVersionsXML.ChildNodes)
                         {
                             // A child without a date attribute throws here, which ends the scan
                             // with no update reported, even if a later entry would qualify.
-                            DateTime iVersionDate = DateTime.Parse(iVersionXML.Attributes.GetNamedItem(XMLDateTag).Value);
+                            DateTime iVersionDate = DateTime.Parse(iVersionXML.Attributes.GetNamedItem(XMLDateTag).Value, iFrench);
 
                             if (iVersionDate > iBaseDate)
                             {

@@ -17,10 +17,9 @@ namespace Tests
     {
         public class Calls : MarshalByRefObject
         {
-            public bool ExistsNewVersion()
+            public bool ExistsNewVersion(string iCulture)
             {
-                // The installed release's date is parsed as the program's French users parse it.
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(iCulture);
                 return new Update().ExistsNewVersion();
             }
 
@@ -65,9 +64,11 @@ namespace Tests
         public void ANewerVersionIsFoundOnlyWhenTheDescriptorHasALaterDate()
         {
             File.WriteAllText("versions.xml", "<versions><version name=\"1.5\" date=\"01/02/2009\"/><version name=\"1.6\" date=\"29/07/2009\"/></versions>");
-            Assert.False(m_Calls.ExistsNewVersion());
+            Assert.False(m_Calls.ExistsNewVersion("fr-FR"));
             File.WriteAllText("versions.xml", "<versions><version name=\"1.6\" date=\"29/07/2009\"/><version name=\"1.7\" date=\"15/03/2010\"/></versions>");
-            Assert.True(m_Calls.ExistsNewVersion());
+            Assert.True(m_Calls.ExistsNewVersion("fr-FR"));
+            // The descriptor's dates are French whatever the user's regional setting.
+            Assert.True(m_Calls.ExistsNewVersion("en-US"));
         }
 
         [Fact]
