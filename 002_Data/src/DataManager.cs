@@ -1230,7 +1230,8 @@ namespace Data
         /// <summary>
         /// Empties every table and then rebuilds the default parameters. The links are cleared near
         /// the end so that rows left by removals that keep links (mails, documents, projects,
-        /// tasks) go too. RemoveAllParams keeps Mail and Serial, so registration survives.
+        /// tasks) go too. RemoveAllParams keeps Mail and Serial, so registration survives, and the
+        /// GUID.
         /// </summary>
         public void PurgeBase()
         {
@@ -1980,13 +1981,15 @@ namespace Data
             return List;
         }
         /// <summary>
-        /// Mail and Serial are kept, so registration survives a purge.
+        /// Mail and Serial are kept, so registration survives a purge, and so is the GUID, the
+        /// identity of the base.
         /// </summary>
         public void RemoveAllParams()
         {
             String SQL = "DELETE FROM Param WHERE ";
             SQL += " Name <> 'Mail' ";
             SQL += " AND Name <> 'Serial' ";
+            SQL += " AND Name <> 'GUID' ";
             _SQLite.ExecuteSQLNoResult(SQL);
         }
         /// <summary>
@@ -2865,7 +2868,7 @@ namespace Data
 
             for (int a = 0; a < ItemsKeys.Count; a++)
             {
-                SQL = "DELETE FROM CardItem WHERE ItemId=" + ItemsKeys[a] + ";";
+                SQL = "DELETE FROM CardItem WHERE CardId=" + Id + " AND ItemId=" + ItemsKeys[a] + ";";
                 _SQLite.ExecuteSQLNoResult(SQL);
             }
         }

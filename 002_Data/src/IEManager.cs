@@ -93,6 +93,7 @@ namespace Data
 		Dictionary<long,long>		_AlertIdMap = new Dictionary<long,long>();
 		Dictionary<long,long>		_CardIdMap = new Dictionary<long,long>();
 		Dictionary<long,long>		_CardModelIdMap = new Dictionary<long,long>();
+		Dictionary<string,long>		_CardModelItemIdMap = new Dictionary<string,long>();
 		Dictionary<long,long>		_DocumentIdMap = new Dictionary<long,long>();
 		Dictionary<long,long>		_ListIdMap = new Dictionary<long,long>();
 		Dictionary<long,long>		_MailIdMap = new Dictionary<long,long>();
@@ -145,10 +146,11 @@ namespace Data
 		private void				ExportXml( ref XmlTextWriter iXmlFile, ref Base iBase )
 		{
 			// These attributes must be written before any child element or text. XmlTextWriter
-			// only accepts attributes while the start tag is still open.
+			// only accepts attributes while the start tag is still open. Times are written in the
+			// round-trip format, which DateTime.Parse reads back whole under any regional setting.
 			iXmlFile.WriteAttributeString( XMLTagId, iBase.GetId().ToString() );
-			iXmlFile.WriteAttributeString( XMLTagCreationTime, iBase.CreationTime.ToString() );
-			iXmlFile.WriteAttributeString( XMLTagUpdateTime, iBase.UpdateTime.ToString() );
+			iXmlFile.WriteAttributeString( XMLTagCreationTime, iBase.CreationTime.ToString( "o" ) );
+			iXmlFile.WriteAttributeString( XMLTagUpdateTime, iBase.UpdateTime.ToString( "o" ) );
 		}
 
 		/// <summary>
@@ -176,7 +178,7 @@ namespace Data
 				WriteStartElement( ref iXmlFile, XMLTagAlert, 2 );
 				// The alert's own attributes come first, because the shared Action writer adds
 				// child elements after them.
-				iXmlFile.WriteAttributeString( XMLTagAlertTime, lAlert.AlertTime.ToString() );
+				iXmlFile.WriteAttributeString( XMLTagAlertTime, lAlert.AlertTime.ToString( "o" ) );
 				iXmlFile.WriteAttributeString( XMLTagRepeatUnit, lAlert.Unit.ToString() );
 				iXmlFile.WriteAttributeString( XMLTagRepeatValue, lAlert.RepeatValue.ToString() );
 				lAction = lAlert;
@@ -307,7 +309,7 @@ namespace Data
 			foreach( Mail lMail in iMails )
 			{
 				WriteStartElement( ref iXmlFile, XMLTagMail, 2 );
-				iXmlFile.WriteAttributeString( XMLTagTime, lMail.SendTime.ToString() );
+				iXmlFile.WriteAttributeString( XMLTagTime, lMail.SendTime.ToString( "o" ) );
 				iXmlFile.WriteAttributeString( XMLTagStatus, lMail.Status.ToString() );
 				lAction = lMail;
 				ExportXml( ref iXmlFile, ref lAction, 2 );
@@ -359,8 +361,8 @@ namespace Data
 				WriteStartElement( ref iXmlFile, XMLTagTask, 2 );
 				iXmlFile.WriteAttributeString( XMLTagStatus, lTask.Status.ToString() );
 				iXmlFile.WriteAttributeString( XMLTagKind, lTask.Kind.ToString() );
-				iXmlFile.WriteAttributeString( XMLTagTimeStart, lTask.StartTime.ToString() );
-				iXmlFile.WriteAttributeString( XMLTagTimeEnd, lTask.EndTime.ToString() );
+				iXmlFile.WriteAttributeString( XMLTagTimeStart, lTask.StartTime.ToString( "o" ) );
+				iXmlFile.WriteAttributeString( XMLTagTimeEnd, lTask.EndTime.ToString( "o" ) );
 				iXmlFile.WriteAttributeString( XMLTagPosition, lTask.Position.ToString() );
 				lAction = lTask;
 				ExportXml( ref iXmlFile, ref lAction, 2 );
@@ -572,7 +574,8 @@ namespace Data
 				}
 
 				// Models are never duplicated. If an existing model matches according to
-				// IsEqualSimple, its id is mapped and nothing is written.
+				// IsEqualSimple, its id is mapped and nothing is written; its items may have other
+				// ids, so each item id is mapped to the one of the item with the same label.
 				lId = lCardModel.GetId();
 				List<CardModel>			lModels = m_DataManager.GetAllCardModels();
 				CardModel				lModel2;
@@ -596,7 +599,12 @@ namespace Data
 					_CardModelIdMap.Add( lId, lOldId );
 				}
 				else
+				{
 					_CardModelIdMap.Add( lId, lExistingId );
+					lModel2 = m_DataManager.GetCardModel( lExistingId );
+					foreach( CardModelItem lItem in lCardModel.GetItems() )
+						_CardModelItemIdMap.Add( lId + "/" + lItem.GetId(), lModel2.GetItemId( lItem.Label ) );
+				}
 			}
 		}
 
@@ -616,6 +624,7 @@ namespace Data
 			{
 				XmlNode				lNode = lChildNode;
 				lCardModelId = Int64.Parse( lNode.Attributes.GetNamedItem( XMLTagModelId ).Value );
+				string					lItemKey = lCardModelId + "/";
 				// Throws KeyNotFoundException if the card names a model that is not in the models
 				// section. This is why ImportXmlCardModels must run first.
 				lCardModelId = _CardModelIdMap[lCardModelId];
@@ -634,8 +643,11 @@ namespace Data
 						XmlNodeList				lNodesList3 = lNode2.ChildNodes;
 						foreach( XmlNode lNode3 in lNodesList3 )
 						{
-							// Values are keyed by the item id exactly as it appears in the file.
+							// Values are keyed by the item id as it appears in the file, or by the
+							// id of the same item in a matching stored model.
 							lValueId = Int64.Parse( lNode3.Attributes.GetNamedItem( XMLTagId ).Value );
+							if( _CardModelItemIdMap.ContainsKey( lItemKey + lValueId ) )
+								lValueId = _CardModelItemIdMap[lItemKey + lValueId];
 							lValue = lNode3.InnerText;
 							lCard.SetValue( lValueId, lValue );
 						}
@@ -939,6 +951,7 @@ namespace Data
 			_AlertIdMap.Clear();
 			_CardIdMap.Clear();
 			_CardModelIdMap.Clear();
+			_CardModelItemIdMap.Clear();
 			_DocumentIdMap.Clear();
 			_ListIdMap.Clear();
 			_MailIdMap.Clear();
@@ -953,6 +966,7 @@ namespace Data
 
 			XmlDocument					lXmlDoc = new XmlDocument();
 			lXmlDoc.Load( lXRdr );
+			lXRdr.Close();
 
 			XmlNodeList					lNodeList = lXmlDoc.GetElementsByTagName( XMLTagMain );
 			// Nothing is imported unless exactly one root element is found. In that case, import
@@ -988,10 +1002,9 @@ namespace Data
 					ImportXmlParams( ref lNode );
 				}
 			}
-			// This is only reached on success. If an exception escapes, Close is skipped, and the
-			// caller stops import mode and rolls back instead.
+			// This is only reached on success. If an exception escapes, the caller stops import
+			// mode and rolls back instead.
 			m_DataManager.StopImportMode();
-			lXRdr.Close();
 		}
 
 		/// <summary>
@@ -1073,16 +1086,16 @@ namespace Data
 		}
 
 		/// <summary>
-		/// Only Xml is handled here, so another format commits an empty transaction. The purge runs
-		/// before StartTransaction, so it is not part of the transaction opened here.
+		/// Only Xml is handled here, so another format commits an empty transaction. The purge is
+		/// part of the transaction, so a failed import gives the purged rows back.
 		/// </summary>
 		public void					Import( string iFileName, Format iFormat, bool iPurgeBase )
 		{
-			if( iPurgeBase == true )
-				m_DataManager.PurgeBase();
 			m_DataManager.StartTransaction();
 			try
 			{
+				if( iPurgeBase == true )
+					m_DataManager.PurgeBase();
 				switch( iFormat )
 				{
 					case Format.Xml:
@@ -1112,11 +1125,11 @@ namespace Data
 											bool			iWhithHeader,
 											bool			iPurgeBase )
 		{
-			if( iPurgeBase == true )
-				m_DataManager.PurgeBase();
 			m_DataManager.StartTransaction();
 			try
 			{
+				if( iPurgeBase == true )
+					m_DataManager.PurgeBase();
 				switch( iFormat )
 				{
 					case Format.Xml:

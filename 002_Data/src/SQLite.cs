@@ -167,7 +167,8 @@ namespace Data
 			catch (Exception vEx)
 			{
 				// A failed build removes the partial file, so the next construction rebuilds the
-				// schema instead of opening an incomplete one.
+				// schema instead of opening an incomplete one; it is closed first so it can go.
+				Close();
 				File.Delete(_Filename);
 				throw vEx;
 			}

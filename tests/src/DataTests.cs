@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Data;
 using Kernel;
 using Localization;
@@ -50,14 +52,28 @@ namespace Tests
                 List<Alert> lAlerts = lData.GetAllAlerts();
                 int lLinks = lData.GetAllLinks().Count;
 
+                // Written under one regional setting and read under another.
+                CultureInfo lCulture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
                 lIE.Export("base.xml", IEManager.Format.Xml);
                 lData.ResetBase();
                 Assert.Equal(0, lData.GetCardsCount());
-                lIE.Import("base.xml", IEManager.Format.Xml, false);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                try
+                {
+                    lIE.Import("base.xml", IEManager.Format.Xml, false);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = lCulture;
+                }
 
                 List<Task> lTasksBack = lData.GetAllTasks();
                 List<Note> lNotesBack = lData.GetAllNotes();
                 Assert.True(Task.IsEqual(ref lTasks, ref lTasksBack));
+                Task lTask = lTasksBack.Find(t => t.GetId() == lTasks[0].GetId());
+                Assert.Equal(lTasks[0].StartTime, lTask.StartTime);
+                Assert.Equal(lTasks[0].CreationTime, lTask.CreationTime);
                 Assert.True(Note.IsEqual(ref lNotes, ref lNotesBack));
                 Assert.Equal(lLinks, lData.GetAllLinks().Count);
                 Assert.Equal(lCards.Count, lData.GetAllCards().Count);
@@ -109,6 +125,52 @@ namespace Tests
         }
 
         [Fact]
+        public void ImportedCardsKeepTheirValuesInAStoredModelWhoseItemsHaveOtherIds()
+        {
+            using (new WorkDir())
+            {
+                DataManager lData = new DataManager();
+                IEManager lIE = NewIEManager(lData);
+                CardModel lModel = lData.GetAllCardModels().Find(m => m.Name == "Professionnel");
+                Card lCard = lData.GetAllCards(lModel)[0];
+                lCard.SetValue(lModel.GetItemId("Remise"), "10 %");
+                lData.AddOrUpdateCard(ref lCard);
+                lIE.Export("base.xml", IEManager.Format.Xml);
+                // Removed and added again, the item keeps its label under a new id.
+                lModel.RemoveItem(lModel.GetItemId("Remise"));
+                lModel.AddItem("Remise");
+                lData.AddOrUpdateCardModel(ref lModel);
+
+                lIE.Import("base.xml", IEManager.Format.Xml, false);
+
+                long lRemise = lModel.GetItemId("Remise");
+                Assert.Single(lData.GetAllCards(lModel), c => c.GetValue(lRemise) == "10 %");
+            }
+        }
+
+        [Fact]
+        public void SavingACardLoadedBeforeAnItemWasAddedKeepsTheOtherCardsValuesOfIt()
+        {
+            using (new WorkDir())
+            {
+                DataManager lData = new DataManager();
+                CardModel lModel = lData.GetAllCardModels().Find(m => m.Name == "Professionnel");
+                List<Card> lCards = lData.GetAllCards(lModel);
+                lModel.AddItem("Skype");
+                lData.AddOrUpdateCardModel(ref lModel);
+                long lSkype = lModel.GetItemId("Skype");
+                Card lOther = lData.GetCard(lCards[1].GetId());
+                lOther.SetValue(lSkype, "luc.exemple");
+                lData.AddOrUpdateCard(ref lOther);
+
+                Card lHeld = lCards[0];
+                lData.AddOrUpdateCard(ref lHeld);
+
+                Assert.Equal("luc.exemple", lData.GetCard(lOther.GetId()).GetValue(lSkype));
+            }
+        }
+
+        [Fact]
         public void AFailedImportLeavesTheBaseAsItWasAndLaterSavesWork()
         {
             using (new WorkDir())
@@ -125,6 +187,10 @@ namespace Tests
                 long lCards = lData.GetCardsCount();
 
                 Assert.ThrowsAny<Exception>(() => lIE.Import("broken.xml", IEManager.Format.Xml, false));
+                Assert.Equal(lNotes, lData.GetAllNotes().Count);
+                Assert.Equal(lCards, lData.GetCardsCount());
+                // Nor does a failed import that was to replace the whole base.
+                Assert.ThrowsAny<Exception>(() => lIE.Import("broken.xml", IEManager.Format.Xml, true));
                 Assert.Equal(lNotes, lData.GetAllNotes().Count);
                 Assert.Equal(lCards, lData.GetCardsCount());
 
