@@ -110,6 +110,7 @@ namespace Controls
             // 
             // modelComboBox
             // 
+            this.modelComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.modelComboBox.FormattingEnabled = true;
             this.modelComboBox.Location = new System.Drawing.Point(63, 12);
             this.modelComboBox.Name = "modelComboBox";

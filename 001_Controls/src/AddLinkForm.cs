@@ -219,7 +219,9 @@ namespace Controls
         {
             GetProjectsSelection();
 
-            if (m_Project != null)
+            // A group node has no Tag and keeps the earlier choice, which a double-click on it
+            // does not accept.
+            if (m_Project != null && projectsTreeView.SelectedNode.Tag != null)
             {
                 m_UserAction = CommonUI.UserAction.Saved;
                 this.Hide();

@@ -275,13 +275,14 @@ namespace Controls
                                  new SourceGrid.Range(0, 0,
                                         m_PlanningGrid.Grid.RowsCount-1,
                                         m_PlanningGrid.Grid.ColumnsCount-1));
-            System.Drawing.Image im = System.Drawing.Image.FromHbitmap(b.GetHbitmap());
-            im.RotateFlip(RotateFlipType.Rotate270FlipNone);
-            im.Save("./GridTmp.png", ImageFormat.Png);
+            b.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            b.Save("./GridTmp.png", ImageFormat.Png);
+            b.Dispose();
             
             PreviewForm prev = new PreviewForm("./GridTmp.png");
             prev.SetKernel(ref m_DataManager, ref m_Translation);
             prev.ShowDialog();
+            prev.Dispose();
         }
         /// <summary>
         /// Rows and columns below 2 are headers, and selecting one returns DateTime.MinValue.

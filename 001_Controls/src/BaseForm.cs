@@ -160,6 +160,7 @@ namespace Controls
           }
         }
       }
+      lAddLinkForm.Dispose();
     }
 
     /// <summary>

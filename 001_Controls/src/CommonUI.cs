@@ -77,6 +77,7 @@ namespace Controls
 			AboutForm lAbout = new AboutForm();
 			lAbout.SetKernel(ref m_DataManager, ref m_Translation);
 			lAbout.ShowDialog();
+			lAbout.Dispose();
 		}
 
 		public static void OpenMail(string iMail)
@@ -133,6 +134,7 @@ namespace Controls
 				}
 			}
 
+			lForm.Dispose();
 			return lForm.m_UserAction;
 		}
 
@@ -152,6 +154,7 @@ namespace Controls
 				string lInfo = m_Translation.GetText(Translation.MessageTxt.ExportOk);
 				MessageBox.Show(lInfo, lTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}		
+			lAddCard.Dispose();
 		}
 
 		public static void ResetBase()
@@ -176,6 +179,7 @@ namespace Controls
 			{
 				RefreshAll();
 			}
+			lParamsForm.Dispose();
 		}
 
 		public static string GetTitle(DateTime iDateTime, string iTitle, bool iHour)
@@ -214,6 +218,7 @@ namespace Controls
 			PreviewForm lPreviewForm = new PreviewForm(iBase);
 			lPreviewForm.SetKernel(ref m_DataManager, ref m_Translation);
 			lPreviewForm.ShowDialog();
+			lPreviewForm.Dispose();
 		}
 
 		public static void ShowCard(ref Card iCard)
@@ -262,6 +267,7 @@ namespace Controls
 
 				lAction = UserAction.Saved;
 			}
+			lAddCardForm.Dispose();
 			return lAction;
 		}
 
@@ -270,6 +276,7 @@ namespace Controls
 			EditCardModelForm lAddCardForm =  new EditCardModelForm();
 			lAddCardForm.SetKernel(ref m_DataManager, ref m_Translation);
 			lAddCardForm.ShowDialog();
+			lAddCardForm.Dispose();
 			
 			return lAddCardForm.m_UserAction;
 		}
@@ -324,6 +331,7 @@ namespace Controls
 		{
 			iBaseForm.SetKernel(ref m_DataManager, ref m_Translation);
 			iBaseForm.ShowDialog();
+			iBaseForm.Dispose();
 			return iBaseForm.m_UserAction;
 		}
 
@@ -374,6 +382,7 @@ namespace Controls
 			EditProjectForm lProjectForm =  new EditProjectForm(ref ioProject);
 			lProjectForm.SetKernel(ref m_DataManager, ref m_Translation);
 			lProjectForm.ShowDialog();
+			lProjectForm.Dispose();
 			return lProjectForm.m_UserAction;
 		}
 
@@ -419,7 +428,7 @@ namespace Controls
 			{
 				RefreshAll();
 			}
-
+			lForm.Dispose();
 		}
 
 		#region attributs

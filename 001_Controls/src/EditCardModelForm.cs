@@ -327,10 +327,11 @@ namespace Controls
         private void RefreshModelList()
         {
             // Offers to save the model being left before the list is reloaded and the selection
-            // resets.
+            // resets; the model is then left, so the new selection does not ask again.
             if (m_InitOk)
             {
                 SaveGrid();
+                m_CurrentModel = null;
             }
             ModelComboBox.Items.Clear();
             m_ModelList = m_DataManager.GetAllCardModels();
@@ -563,6 +564,7 @@ namespace Controls
                     }
                 }
             }
+            dlg.Dispose();
         }
 
         private void RenameButton_Click(object sender, EventArgs e)
@@ -581,10 +583,13 @@ namespace Controls
                     {
                         m_CurrentModel.Name = txt;
                         m_DataManager.AddOrUpdateCardModel(ref m_CurrentModel);
+                        long modelId = m_CurrentModel.GetId();
                         RefreshModelList();
-                        SetModel(m_CurrentModel);
+                        // The reloaded list selects its first model; the renamed one is found by id.
+                        ModelComboBox.SelectedIndex = m_ModelList.FindIndex(m => m.GetId() == modelId);
                     }
                 }
+                dlg.Dispose();
             }
         }
 
@@ -597,6 +602,8 @@ namespace Controls
                 if (MessageBox.Show(txt, title, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     m_DataManager.RemoveCardModel(m_CurrentModel.GetId());
+                    // Left before the refresh, which would otherwise offer to store it again.
+                    m_CurrentModel = null;
                     RefreshModelList();
                 }
             }

@@ -282,6 +282,7 @@ namespace Controls
 			// 
 			// priorityComboBox
 			// 
+			this.priorityComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.priorityComboBox.FormattingEnabled = true;
 			this.priorityComboBox.Location = new System.Drawing.Point(53, 19);
 			this.priorityComboBox.Name = "priorityComboBox";
@@ -299,6 +300,7 @@ namespace Controls
 			// 
 			// statusComboBox
 			// 
+			this.statusComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.statusComboBox.FormattingEnabled = true;
 			this.statusComboBox.Location = new System.Drawing.Point(260, 19);
 			this.statusComboBox.Name = "statusComboBox";

@@ -56,6 +56,7 @@ namespace Controls
 			// 
 			// statusComboBox
 			// 
+			this.statusComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.statusComboBox.FormattingEnabled = true;
 			this.statusComboBox.Location = new System.Drawing.Point(78, 73);
 			this.statusComboBox.Name = "statusComboBox";
@@ -73,6 +74,7 @@ namespace Controls
 			// 
 			// priorityComboBox
 			// 
+			this.priorityComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.priorityComboBox.FormattingEnabled = true;
 			this.priorityComboBox.Location = new System.Drawing.Point(78, 46);
 			this.priorityComboBox.Name = "priorityComboBox";
@@ -181,6 +183,7 @@ namespace Controls
 			// 
 			// taskTypeComboBox
 			// 
+			this.taskTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.taskTypeComboBox.FormattingEnabled = true;
 			this.taskTypeComboBox.Location = new System.Drawing.Point(78, 19);
 			this.taskTypeComboBox.Name = "taskTypeComboBox";

@@ -12,13 +12,18 @@ namespace Controls
 	{
 		/// <summary>
 		/// Shared with the caller and edited live: UpdatePreview writes start, end and title into
-		/// it before any save, so Cancel must put those three back.
+		/// it before any save, and a refused save writes the other fields, so Cancel must put them
+		/// back.
 		/// </summary>
 		public Task m_Task;
 
 		private DateTime m_InitialStartTime;
 		private DateTime m_InitialEndTime;
 		private string m_InitialTitle;
+		private string m_InitialDescription;
+		private Task.TaskKind m_InitialKind;
+		private Kernel.Action.ActionPriority m_InitialPriority;
+		private Project.ProjectStatus m_InitialStatus;
 
 		/// <summary>
 		/// Stays false until Initialize has filled the combos, so the SelectedIndexChanged events
@@ -35,6 +40,10 @@ namespace Controls
 			m_InitialStartTime = m_Task.StartTime;
 			m_InitialEndTime = m_Task.EndTime;
 			m_InitialTitle = m_Task.Title;
+			m_InitialDescription = m_Task.Description;
+			m_InitialKind = m_Task.Kind;
+			m_InitialPriority = m_Task.Priority;
+			m_InitialStatus = m_Task.Status;
 
 			m_InitOk = false;
 		}
@@ -148,7 +157,8 @@ namespace Controls
 				}
 			}
 
-			// Only :00 and :30 are offered; any other stored minute selects no item.
+			// Only :00 and :30 are offered; any other stored minute selects no item and is put in
+			// the combo's text below.
 			for (int m = 0; m < 60; m += 30)
 			{
 				index = beginMComboBox.Items.Add(m.ToString("D2"));
@@ -168,14 +178,22 @@ namespace Controls
 				beginHComboBox.Text = begin.ToString("D2");
 				beginMComboBox.Text = "00";
 			}
+			else
+			{
+				beginMComboBox.Text = m_Task.StartTime.Minute.ToString("D2");
+			}
 
 			if (m_Task.EndTime.Ticks == 0)
 			{
 				endHComboBox.Text = end.ToString("D2");
 				endMComboBox.Text = "00";
 			}
+			else
+			{
+				endMComboBox.Text = m_Task.EndTime.Minute.ToString("D2");
+			}
 
-			m_AgendaPlanningControl.SetDate(m_Task.StartTime);
+			m_AgendaPlanningControl.SetDate(taskDateTimePicker.Value);
 
 			if (m_Task.Title.Length > 0)
 			{
@@ -237,6 +255,10 @@ namespace Controls
 				m_Task.StartTime = m_InitialStartTime;
 				m_Task.EndTime = m_InitialEndTime;
 				m_Task.Title = m_InitialTitle;
+				m_Task.Description = m_InitialDescription;
+				m_Task.Kind = m_InitialKind;
+				m_Task.Priority = m_InitialPriority;
+				m_Task.Status = m_InitialStatus;
 			}
 		}
 
@@ -366,8 +388,10 @@ namespace Controls
 					desc += "\n";
 				}
 			}
-			// Compared with m_Task, since the preview never touches the description.
-			if (desc != m_Task.Description)
+			// Compared with m_Task, since the preview never touches the description, and with the
+			// initial one, because a refused save may already have written the new one into m_Task;
+			// the same holds for the type, priority and status.
+			if (desc != m_Task.Description || desc != m_InitialDescription)
 			{
 				m_HasChanged = true;
 				m_Task.Description = desc;
@@ -375,7 +399,7 @@ namespace Controls
 
 			// Type
 			Task.TaskKind type = (Task.TaskKind)taskTypeComboBox.SelectedIndex;
-			if (type != m_Task.Kind)
+			if (type != m_Task.Kind || type != m_InitialKind)
 			{
 				m_HasChanged = true;
 				m_Task.Kind = type;
@@ -383,7 +407,7 @@ namespace Controls
 
 			// Priority
 			Kernel.Action.ActionPriority pri = (Kernel.Action.ActionPriority)priorityComboBox.SelectedIndex;
-			if (pri != m_Task.Priority)
+			if (pri != m_Task.Priority || pri != m_InitialPriority)
 			{
 				m_HasChanged = true;
 				m_Task.Priority = pri;
@@ -391,7 +415,7 @@ namespace Controls
 
 			// Status
 			Project.ProjectStatus status = (Project.ProjectStatus)statusComboBox.SelectedIndex;
-			if (status != m_Task.Status)
+			if (status != m_Task.Status || status != m_InitialStatus)
 			{
 				m_HasChanged = true;
 				m_Task.Status = status;
@@ -433,8 +457,9 @@ namespace Controls
 				m_Task.EndTime = endtime;
 			}
 
-			// Only the first failing check is shown. Hours are compared whole: with TaskMaxHour
-			// 18, an end of 18:30 passes and 19:00 warns.
+			// Only the first failing check is shown; the title is checked also after an hour
+			// warning is accepted. Hours are compared whole: with TaskMaxHour 18, an end of 18:30
+			// passes and 19:00 warns.
 			if (m_Task.EndTime <= m_Task.StartTime)
 			{
 				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
@@ -460,7 +485,7 @@ namespace Controls
 					saveOk = false;
 				}
 			}
-			else if (m_Task.Title == "")
+			if (saveOk && m_Task.Title == "")
 			{
 				string title1 = m_Translation.GetText(Translation.FormTxt.EditTask);
 				string msg = m_Translation.GetText(Translation.MessageTxt.TitleError);

@@ -201,7 +201,7 @@ namespace Controls
             bool l_ok = true;
 
             // Only an empty name is rejected; a name made of spaces goes on to the existence
-            // check.
+            // check. An empty separator is rejected too.
             if (ModelTextBox.Text == "")
             {
                 String l_message = m_Translation.GetText(Localization.Translation.FormTxt.Warning);
@@ -215,6 +215,13 @@ namespace Controls
             { 
                 String l_message = m_Translation.GetText(Localization.Translation.FormTxt.Warning);
                 String l_title = m_Translation.GetText(Localization.Translation.MessageTxt.ModelExistError);
+                MessageBox.Show(l_title, l_message, MessageBoxButtons.OK);
+                l_ok = false;
+            }
+            else if (SeparatorTextBox.Text == "")
+            {
+                String l_message = m_Translation.GetText(Localization.Translation.FormTxt.Warning);
+                String l_title = m_Translation.GetText(Localization.Translation.MiscTxt.Separator);
                 MessageBox.Show(l_title, l_message, MessageBoxButtons.OK);
                 l_ok = false;
             }

@@ -43,6 +43,10 @@ namespace Controls
         /// </summary>
         public override void Translate()
         {
+            // Cleared like the grid and the lists below, so calling this again adds no second
+            // set of groups; RefreshAll fills them again.
+            projectsTreeView.Nodes.Clear();
+            linksTreeView.Nodes.Clear();
             m_CurrentTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.ProjectsCurrent));
             m_PastTreeNode = projectsTreeView.Nodes.Add(m_Translation.GetText(Translation.MiscTxt.ProjectsPast));
 

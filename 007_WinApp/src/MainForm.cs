@@ -820,9 +820,9 @@ namespace WinApp
 
 			// Initializing of images
 			ImageList images = new ImageList();
-			// The relative paths resolve against the current working directory, not the
-			// executable's folder. Image.FromFile throws if a file is missing, which aborts
-			// construction of the form.
+			// The relative paths resolve against the current working directory, which Program
+			// sets to the executable's folder. Image.FromFile throws if a file is missing, which
+			// aborts construction of the form.
 			images.Images.Add(Image.FromFile("./Resources/resume.png"));
 			images.Images.Add(Image.FromFile("./Resources/card.png"));
 			images.Images.Add(Image.FromFile("./Resources/projects.png"));
@@ -1066,7 +1066,7 @@ namespace WinApp
 
 		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
 		private void editCardModelToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -8,6 +8,9 @@ namespace WinApp
 		[STAThread]
 		static void Main()
 		{
+			// The base and ./Resources are found from the program's folder, whatever folder it
+			// was started from.
+			Environment.CurrentDirectory = Application.StartupPath;
 			Application.EnableVisualStyles();
 			Application.Run(new MainForm());
 		}

@@ -91,6 +91,150 @@ namespace Tests
         }
 
         [Fact]
+        public void ATaskKeepsItsQuarterHoursAndADescriptionRefusedOnceIsStoredAtTheNextSave()
+        {
+            using (UI lUI = new UI())
+            {
+                Task lTask = lUI.Data.GetAllTasks()[0];
+                DateTime lDay = lTask.StartTime.Date;
+                lTask.StartTime = lDay.AddHours(8).AddMinutes(15);
+                lTask.EndTime = lDay.AddHours(9).AddMinutes(45);
+                lUI.Data.AddOrUpdateTask(ref lTask);
+                UI.OnNext<EditTaskForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "titleTextBox").Text = "Appel décalé";
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.EditTask(ref lTask));
+                Task lStored = lUI.Data.GetAllTasks().Find(t => t.GetId() == lTask.GetId());
+                Assert.Equal("Appel décalé", lStored.Title);
+                Assert.Equal(lDay.AddHours(8).AddMinutes(15), lStored.StartTime);
+                Assert.Equal(lDay.AddHours(9).AddMinutes(45), lStored.EndTime);
+
+                // Before the agenda's first hour, the user answers No, then Yes.
+                lTask.StartTime = lDay.AddHours(7);
+                lTask.EndTime = lDay.AddHours(7).AddMinutes(30);
+                lUI.Data.AddOrUpdateTask(ref lTask);
+                UI.OnNext<EditTaskForm>(f =>
+                {
+                    UI.Find<TextBox>(f, "descTextBox").Text = "Apporter le devis";
+                    UI.OnNext(m => m.GetType().Name == "MessageBoxForm", m => UI.Call(m, "NoClick", null, EventArgs.Empty));
+                    UI.Click(f, "SaveButton");
+                    UI.OnNext(m => m.GetType().Name == "MessageBoxForm", m => UI.Call(m, "YesClick", null, EventArgs.Empty));
+                    UI.Click(f, "SaveButton");
+                });
+                Assert.Equal(CommonUI.UserAction.Saved, CommonUI.EditTask(ref lTask));
+                Assert.Equal("Apporter le devis", lUI.Data.GetAllTasks().Find(t => t.GetId() == lTask.GetId()).Description);
+            }
+        }
+
+        [Fact]
+        public void ADoubleClickOnAProjectGroupAcceptsNothingAndOnAProjectAcceptsIt()
+        {
+            using (UI lUI = new UI())
+            {
+                AddLinkForm lForm = new AddLinkForm(true, true);
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                TreeView lTree = UI.Find<TreeView>(lForm, "projectsTreeView");
+                TreeNode lGroup = lTree.Nodes[0];
+                TreeNode lProject = lGroup.Nodes[0];
+
+                lTree.SelectedNode = lProject;
+                UI.Call(lForm, "projectsTreeView_AfterSelect", null, null);
+                lTree.SelectedNode = lGroup;
+                UI.Call(lForm, "projectsTreeView_DoubleClick", null, EventArgs.Empty);
+                Assert.Equal(CommonUI.UserAction.Closed, lForm.m_UserAction);
+
+                lTree.SelectedNode = lProject;
+                UI.Call(lForm, "projectsTreeView_DoubleClick", null, EventArgs.Empty);
+                Assert.Equal(CommonUI.UserAction.Saved, lForm.m_UserAction);
+                Assert.Same(lProject.Tag, lForm.m_Project);
+            }
+        }
+
+        [Fact]
+        public void ATextImportWithAnEmptySeparatorIsRefused()
+        {
+            using (UI lUI = new UI())
+            {
+                System.IO.File.WriteAllText("contacts.csv", "Nom;Ville\nPaul;Grenoble\n");
+                ImportTxtForm lForm = new ImportTxtForm("contacts.csv");
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                UI.CloseNextMessageBox();
+                UI.Find<TextBox>(lForm, "SeparatorTextBox").Text = "";
+                UI.Find<TextBox>(lForm, "ModelTextBox").Text = "Contacts";
+
+                UI.CloseNextMessageBox();
+                UI.Click(lForm, "SaveButton");
+
+                Assert.Equal(CommonUI.UserAction.Closed, lForm.m_UserAction);
+            }
+        }
+
+        [Fact]
+        public void TheCardModelEditorAsksOnceKeepsTheRenamedModelAndForgetsARemovedOne()
+        {
+            using (UI lUI = new UI())
+            {
+                EditCardModelForm lForm = new EditCardModelForm();
+                lForm.SetKernel(ref lUI.Data, ref lUI.Translation);
+                ComboBox lModels = UI.Find<ComboBox>(lForm, "ModelComboBox");
+                DataGridView lGrid = UI.Find<DataGridView>(lForm, "CardModelItemDataGridView");
+                int lAsked = 0;
+                EventHandler lYes = delegate
+                {
+                    foreach (Form lBox in Application.OpenForms)
+                    {
+                        if (lBox.Visible && lBox.GetType().Name == "MessageBoxForm")
+                        {
+                            lAsked++;
+                            UI.Call(lBox, "YesClick", null, EventArgs.Empty);
+                            return;
+                        }
+                    }
+                };
+                Application.Idle += lYes;
+                try
+                {
+                    lModels.SelectedIndex = 1;
+                    UI.OnNext<InputForm>(f =>
+                    {
+                        UI.Find<TextBox>(f, "InputTextBox").Text = "Prospects";
+                        UI.Click(f, "SaveButton");
+                    });
+                    UI.Click(lForm, "RenameButton");
+                    Assert.Equal("Prospects", lModels.Text);
+                    Assert.Equal("Prospects", UI.Field<CardModel>(lForm, "m_CurrentModel").Name);
+
+                    // An item added to the grid, then a new model: the question comes once.
+                    UI.Click(lForm, "AddItemButton");
+                    lGrid.Rows[lGrid.Rows.Count - 1].Cells[1].Value = "Anniversaire";
+                    UI.OnNext<InputForm>(f =>
+                    {
+                        UI.Find<TextBox>(f, "InputTextBox").Text = "Fournisseur";
+                        UI.Click(f, "SaveButton");
+                    });
+                    UI.Click(lForm, "AddModelButton");
+                    Assert.Equal(1, lAsked);
+                    Assert.Single(lUI.Data.GetAllCardModels().Find(m => m.Name == "Prospects").GetItems(), i => i.Label == "Anniversaire");
+
+                    // The model being edited is removed: only the removal is asked.
+                    lModels.SelectedIndex = lModels.Items.IndexOf("Prospects");
+                    UI.Click(lForm, "AddItemButton");
+                    lGrid.Rows[lGrid.Rows.Count - 1].Cells[1].Value = "Fête";
+                    lAsked = 0;
+                    UI.Click(lForm, "RemoveModelButton");
+                    Assert.Equal(1, lAsked);
+                    Assert.False(lUI.Data.ExistsCardModel("Prospects"));
+                }
+                finally
+                {
+                    Application.Idle -= lYes;
+                }
+            }
+        }
+
+        [Fact]
         public void AnAlertAddedFromACardIsStoredWithItsTimeRepeatAndLink()
         {
             using (UI lUI = new UI())

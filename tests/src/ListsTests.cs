@@ -69,6 +69,11 @@ namespace Tests
                 Project lSaved = lUI.Data.GetProject(lProject.GetId());
                 Assert.Equal(Project.ProjectStatus.Finished, lSaved.Status);
                 Assert.Equal(Kernel.Action.ActionPriority.High, lSaved.Priority);
+
+                // Translated again, the tabs keep one node per group.
+                lControl.Translate();
+                Assert.Equal(2, UI.Field<TreeView>(lControl, "projectsTreeView").Nodes.Count);
+                Assert.Equal(4, UI.Field<TreeView>(lControl, "linksTreeView").Nodes.Count);
             }
         }
     }
