@@ -256,7 +256,7 @@ namespace Common
 
             string line;
             line	=	m_StreamReader.ReadLine();
-            //les blancs de fin de ligne sont retirés, sauf si le séparateur en est un : ils ferment alors des colonnes vides
+            //un séparateur blanc en fin de ligne ferme des colonnes vides : il reste
             if (!Char.IsWhiteSpace(iSeparator))
                 line	=	line.TrimEnd();
 
