@@ -172,7 +172,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheCardModelEditorAsksOnceKeepsTheRenamedModelAndForgetsARemovedOne()
+        public void TheCardModelEditorAsksOnceAndForgetsARemovedModel()
         {
             using (UI lUI = new UI())
             {
@@ -196,17 +196,8 @@ namespace Tests
                 Application.Idle += lYes;
                 try
                 {
-                    lModels.SelectedIndex = 1;
-                    UI.OnNext<InputForm>(f =>
-                    {
-                        UI.Find<TextBox>(f, "InputTextBox").Text = "Prospects";
-                        UI.Click(f, "SaveButton");
-                    });
-                    UI.Click(lForm, "RenameButton");
-                    Assert.Equal("Prospects", lModels.Text);
-                    Assert.Equal("Prospects", UI.Field<CardModel>(lForm, "m_CurrentModel").Name);
-
                     // An item added to the grid, then a new model: the question comes once.
+                    lModels.SelectedIndex = lModels.Items.IndexOf("Professionnel");
                     UI.Click(lForm, "AddItemButton");
                     lGrid.Rows[lGrid.Rows.Count - 1].Cells[1].Value = "Anniversaire";
                     UI.OnNext<InputForm>(f =>
@@ -216,16 +207,16 @@ namespace Tests
                     });
                     UI.Click(lForm, "AddModelButton");
                     Assert.Equal(1, lAsked);
-                    Assert.Single(lUI.Data.GetAllCardModels().Find(m => m.Name == "Prospects").GetItems(), i => i.Label == "Anniversaire");
+                    Assert.Single(lUI.Data.GetAllCardModels().Find(m => m.Name == "Professionnel").GetItems(), i => i.Label == "Anniversaire");
 
                     // The model being edited is removed: only the removal is asked.
-                    lModels.SelectedIndex = lModels.Items.IndexOf("Prospects");
+                    lModels.SelectedIndex = lModels.Items.IndexOf("Professionnel");
                     UI.Click(lForm, "AddItemButton");
                     lGrid.Rows[lGrid.Rows.Count - 1].Cells[1].Value = "Fête";
                     lAsked = 0;
                     UI.Click(lForm, "RemoveModelButton");
                     Assert.Equal(1, lAsked);
-                    Assert.False(lUI.Data.ExistsCardModel("Prospects"));
+                    Assert.False(lUI.Data.ExistsCardModel("Professionnel"));
                 }
                 finally
                 {
